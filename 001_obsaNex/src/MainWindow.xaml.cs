@@ -1,0 +1,76 @@
+using System.Windows;
+using Application = Autodesk.AutoCAD.ApplicationServices.Application;
+using Autodesk.AutoCAD.ApplicationServices;
+using System.Windows.Controls;
+using System.Windows.Input;
+using obsaNex;
+using System.Windows.Threading;
+using System.Runtime.Remoting.Channels;
+using obsaNex.Extensions;
+using System.Security.Cryptography;
+using System.Runtime.Remoting.Messaging;
+using System.Management;
+using System.Net.NetworkInformation;
+using System.Security.Authentication;
+using System.Windows.Markup;
+using Autodesk.AutoCAD.DatabaseServices;
+
+namespace obsaNex
+{
+    public partial class MainWindow : System.Windows.Window
+    {
+        /// <summary>
+        /// One static model shared by every MainWindow instance, so a window reopened through the
+        /// command sees the values left by the previous one.
+        /// </summary>
+        public static MainModel M = new MainModel();
+
+        About aboutWindow;
+
+        public MainWindow()
+        {
+            InitializeComponent();
+            // Bindings resolve against the shared model, so settings edited in one window are not
+            // lost when it closes.
+            DataContext = M;
+            // Keys are handled at window level, so shortcuts fire whichever child control has
+            // focus.
+            base.KeyDown += MainWindow_KeyDown;
+            // Fixed start size set after InitializeComponent overrides any size given in the XAML.
+            Width = 880;
+            Height = 580;
+        }
+
+        private void MainWindow_KeyDown(object sender, KeyEventArgs e)
+        {
+        }
+
+        protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
+        {
+        }
+
+        public void Close()
+        {
+        }
+
+        private void AboutButton_Click(object sender, RoutedEventArgs e)
+        {
+        }
+
+        private void VideoButton_Click(object sender, RoutedEventArgs e)
+        {
+        }
+
+        private void ChannelButton_Click(object sender, RoutedEventArgs e)
+        {
+        }
+
+        private void SettingsButton_Click(object sender, RoutedEventArgs e)
+        {
+        }
+
+        private void ComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+        }
+    }
+}

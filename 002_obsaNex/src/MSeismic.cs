@@ -1,0 +1,113 @@
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using PropertyChanged;
+
+namespace obsaNex
+{
+	/// <summary>
+	/// Seismic section of the model: the data tree plus the current province and city names and
+	/// their city and county lists.
+	/// </summary>
+	public class MSeismic : INotifyPropertyChanged
+	{
+		public ChinaSeismicData ChinaSeismicData
+		{
+			get
+			{
+				return this.chinaSeismicData;
+			}
+			// Setters here raise no PropertyChanged, so changes alone do not refresh bound
+			// controls.
+			set
+			{
+				this.chinaSeismicData = value;
+			}
+		}
+
+		public string ProvinceName
+		{
+			get
+			{
+				return this.provinceName;
+			}
+			set
+			{
+				this.provinceName = value;
+			}
+		}
+
+		/// <summary>
+		/// Holds its own reference to a city list, which is not checked against ProvinceName.
+		/// </summary>
+		public ObservableCollection<City> Cities
+		{
+			get
+			{
+				return this.cities;
+			}
+			set
+			{
+				this.cities = value;
+			}
+		}
+
+		public string CityName
+		{
+			get
+			{
+				return this.cityName;
+			}
+			set
+			{
+				this.cityName = value;
+			}
+		}
+
+		public ObservableCollection<County> Counties
+		{
+			get
+			{
+				return this.counties;
+			}
+			set
+			{
+				this.counties = value;
+			}
+		}
+
+		public string SupNotes
+		{
+			get
+			{
+				return this.supNotes;
+			}
+			set
+			{
+				this.supNotes = value;
+			}
+		}
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected void RaisePropertyChanged(PropertyChangedEventArgs eventArgs)
+		{
+			PropertyChangedEventHandler handler = this.PropertyChanged;
+			if (handler != null)
+			{
+				handler(this, eventArgs);
+			}
+		}
+
+		private ChinaSeismicData chinaSeismicData;
+
+		private string provinceName;
+
+		private ObservableCollection<City> cities;
+
+		private string cityName;
+
+		private ObservableCollection<County> counties;
+
+		private string supNotes;
+	}
+}

@@ -1,0 +1,217 @@
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Linq.Expressions;
+using System.Runtime;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Media;
+using System.Xml.Serialization;
+using PropertyChanged;
+using Application = System.Windows.Application;
+using Brushes = System.Windows.Media.Brushes;
+using Color = System.Drawing.Color;
+using Point = System.Windows.Point;
+
+namespace obsaNex
+{
+	/// <summary>
+	/// Fody weaves change notification; the hand-written raises below are the explicit ones.
+	/// </summary>
+	[AddINotifyPropertyChangedInterface]
+	public class MainModel : INotifyPropertyChanged
+	{
+		/// <summary>
+		/// The setter drops every value, so IsVerification stays true.
+		/// </summary>
+		[XmlIgnore]
+		public bool IsVerification
+		{
+			get
+			{
+				return this.isVerification;
+			}
+			set
+			{
+			}
+		}
+
+		[XmlIgnore]
+		public bool HasNewVersion
+		{
+			get
+			{
+				return this.hasNewVersion;
+			}
+			// Notifies only when set to true; setting false stays silent.
+			set
+			{
+				this.hasNewVersion = value;
+				bool flag = value;
+				if (flag)
+				{
+					this.RaisePropertyChanged(new PropertyChangedEventArgs("HasNewVersion"));
+				}
+			}
+		}
+
+		[XmlIgnore]
+		public int PBValue
+		{
+			get
+			{
+				return this.pbValue;
+			}
+			// Clamped to 0..100, e.g. 150 becomes 100 and -5 becomes 0.
+			set
+			{
+				bool flag = value > 100;
+				if (flag)
+				{
+					this.pbValue = 100;
+				}
+				else
+				{
+					bool flag2 = value < 0;
+					if (flag2)
+					{
+						this.pbValue = 0;
+					}
+					else
+					{
+						this.pbValue = value;
+					}
+				}
+			}
+		}
+
+		[XmlIgnore]
+		public bool IsPBVisible
+		{
+			get
+			{
+				return this.isPBVisible;
+			}
+			set
+			{
+				this.isPBVisible = value;
+				this.RaisePropertyChanged(new PropertyChangedEventArgs("IsPBVisible"));
+			}
+		}
+
+		[XmlIgnore]
+		public double DPIX
+		{
+			get
+			{
+				return this.dpiX;
+			}
+			set
+			{
+				this.dpiX = value;
+			}
+		}
+
+		[XmlIgnore]
+		public double DPIY
+		{
+			get
+			{
+				return this.dpiY;
+			}
+			set
+			{
+				this.dpiY = value;
+			}
+		}
+
+		public int TabItemSelect
+		{
+			get
+			{
+				return this.tabItemSelect;
+			}
+			set
+			{
+				this.tabItemSelect = value;
+			}
+		}
+
+		public int TabItemSubSelect
+		{
+			get
+			{
+				return this.tabItemSubSelect;
+			}
+			// A change of sub-tab shows the progress bar; setting the same value does nothing.
+			set
+			{
+				bool flag = this.tabItemSubSelect != value;
+				if (flag)
+				{
+					this.tabItemSubSelect = value;
+					this.IsPBVisible = true;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Sub-models are created up front, so a new model never has null sections.
+		/// </summary>
+		public MainModel()
+		{
+			this.MSeismic = new MSeismic();
+			this.MWind = new MWind();
+			this.MSeismicCoefficient = new MSeismicCoefficient();
+			this.MTerrainFactor = new MTerrainFactor();
+		}
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected void RaisePropertyChanged(PropertyChangedEventArgs eventArgs)
+		{
+			PropertyChangedEventHandler handler = this.PropertyChanged;
+			if (handler != null)
+			{
+				handler(this, eventArgs);
+			}
+		}
+
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private bool hasNewVersion = true;
+
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private bool isVerification = true;
+
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private int pbValue = 0;
+
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private bool isPBVisible = false;
+
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private double dpiX = 0.0;
+
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private double dpiY = 0.0;
+
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private int tabItemSelect = 0;
+
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private int tabItemSubSelect = 0;
+
+		/// <summary>
+		/// Public fields: XmlSerializer persists them with the settings, unlike the [XmlIgnore]
+		/// properties.
+		/// </summary>
+		public MSeismic MSeismic;
+
+		public MWind MWind;
+
+		public MSeismicCoefficient MSeismicCoefficient;
+
+		public MTerrainFactor MTerrainFactor;
+	}
+}

@@ -1,0 +1,99 @@
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.Runtime;
+using Autodesk.AutoCAD.Windows;
+using System;
+using System.IO;
+using System.Runtime;
+using System.Runtime.Versioning;
+using System.Windows;
+using System.Windows.Automation.Peers;
+using System.Windows.Media;
+using System.Windows.Threading;
+using System.Xml.Serialization;
+using Application = System.Windows.Application;
+using Color = System.Drawing.Color;
+using Point = System.Windows.Point;
+
+namespace obsaNex
+{
+	/// <summary>
+	/// AutoCAD entry point; ELOAD is the only command. Initialize and Terminate have empty bodies,
+	/// so the command runs no setup.
+	/// </summary>
+	public class MainStart : IExtensionApplication
+	{
+		public static string ProjectName = "Project";
+
+		public static string DesignName = "2D-P-01";
+
+		public static string SetupPath;
+
+		public static string UserPath;
+
+		public static MainWindow MainWindow;
+
+		public double CurrentVersion;
+
+		[CommandMethod("ELOAD")]
+		public void ELOAD()
+		{
+			// Any exception is swallowed so a failure never escapes into the AutoCAD command line.
+			try
+			{
+				var mainStart = new MainStart();
+				mainStart.Initialize();
+				mainStart.Terminate();
+			}
+			catch
+			{
+			}
+		}
+
+		public void Initialize()
+		{
+		}
+
+		public void Terminate()
+		{
+		}
+
+		/// <summary>
+		/// Only the file at UserPath is read; SetupPath is assigned but not read here.
+		/// </summary>
+		private void LoadSetup()
+		{
+			var xmlSerializer = new XmlSerializer(typeof(MainModel));
+			UserPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\eLoad\\eLoad.set";
+			SetupPath = Path.GetTempPath() + "eLoad\\eLoad.set";
+			var flag = !System.IO.File.Exists(UserPath);
+			// A missing settings file is not an error: a fresh MainModel is used without a
+			// message.
+			if (flag)
+			{
+				MainWindow.Model = new MainModel();
+			}
+			else
+			{
+				try
+				{
+					var streamReader = new StreamReader(UserPath);
+					MainWindow.Model = (MainModel)xmlSerializer.Deserialize(streamReader);
+					streamReader.Close();
+				}
+				catch
+				{
+					// Any read or parse failure falls back to defaults and tells the user the data
+					// was reset. The reader is not closed on this path.
+					MainWindow.Model = new MainModel();
+					MessageBox.Show("程序数据遭到损坏，已自动恢复为初始状态!");
+				}
+			}
+			// The window is built after Model is set, so its DataContext gets the loaded or
+			// default model.
+			MainStart.MainWindow = new MainWindow();
+			MainStart.MainWindow.DataContext = MainWindow.Model;
+			MainStart.MainWindow.Topmost = true;
+			MainStart.MainWindow.Title = "eLoad 1.21 , 2025-12-18";
+		}
+	}
+}

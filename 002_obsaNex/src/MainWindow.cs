@@ -1,0 +1,104 @@
+using Autodesk.AutoCAD.ApplicationServices;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Forms;
+using System.Windows.Input;
+using System.Windows.Media.TextFormatting;
+using System.Windows.Threading;
+using Application = System.Windows.Application;
+using Point = System.Windows.Point;
+
+namespace obsaNex
+{
+	/// <summary>
+	/// MainWindow.xaml 的交互逻辑
+	/// </summary>
+	public partial class MainWindow : Window
+	{
+		public MainWindow()
+		{
+			InitializeComponent();
+		}
+
+		/// <summary>
+		/// Static constructor guarantees Model is never null before LoadSetup replaces it.
+		/// </summary>
+		static MainWindow()
+		{
+			Model = new MainModel();
+		}
+
+		/// <summary>
+		/// Shared by every window instance; LoadSetup overwrites it.
+		/// </summary>
+		public static MainModel Model;
+
+		private About about;
+
+		private bool isOpen;
+
+		private void grid_KeyUp(object sender, System.Windows.Input.KeyEventArgs e)
+		{
+		}
+
+		protected override void OnMouseLeftButtonDown(System.Windows.Input.MouseButtonEventArgs e)
+		{
+		}
+
+		/// <summary>
+		/// Hides Window.Close: isOpen is cleared, the UI thread blocks for 150 ms and the window
+		/// goes transparent before closing. Errors are swallowed.
+		/// </summary>
+		public new void Close()
+		{
+			try
+			{
+				this.isOpen = false;
+				Thread.Sleep(150);
+				base.Opacity = 0.0;
+				base.Close();
+			}
+			catch
+			{
+			}
+		}
+
+		/// <summary>
+		/// Calls base.Close directly, skipping the isOpen reset and the fade in Close.
+		/// </summary>
+		private void MyCancelButton_MouseLeftButtonUp(object sender, System.Windows.RoutedEventArgs rea)
+		{
+			try
+			{
+				base.Close();
+			}
+			catch
+			{
+			}
+		}
+
+		/// <summary>
+		/// Terrain-factor data is read again each time its tab is selected.
+		/// </summary>
+		private void Tabitem5_Selected(object sender, System.Windows.RoutedEventArgs e)
+		{
+			Model.MTerrainFactor.Read();
+		}
+
+		private void TabItem6_Selected(object sender, System.Windows.RoutedEventArgs e)
+		{
+			Model.MSeismicCoefficient.Read();
+		}
+
+		/// <summary>
+		/// A province change rereads the seismic coefficient data.
+		/// </summary>
+		private void LstProvinces_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
+		{
+			MainWindow.Model.MSeismicCoefficient.Read();
+		}
+	}
+}

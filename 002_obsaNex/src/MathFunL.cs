@@ -1,0 +1,39 @@
+using Autodesk.AutoCAD.Geometry;
+
+namespace obsaNex
+{
+	public partial class MathFunL
+	{
+		/// <summary>
+		/// Blends arrays A and B element-wise by a. a of 0 or 1 returns A or B itself, not a copy;
+		/// otherwise B needs at least A.Length elements.
+		/// </summary>
+		public static double[] Interpolation2(double[] A, double[] B, double a)
+		{
+			bool flag = a == 0.0;
+			double[] result;
+			if (flag)
+			{
+				result = A;
+			}
+			else
+			{
+				bool flag2 = a == 1.0;
+				if (flag2)
+				{
+					result = B;
+				}
+				else
+				{
+					double[] array = new double[A.Length];
+					for (int i = 0; i < A.Length; i++)
+					{
+						array[i] = MathFunL.Interpolation(A[i], B[i], a);
+					}
+					result = array;
+				}
+			}
+			return result;
+		}
+	}
+}

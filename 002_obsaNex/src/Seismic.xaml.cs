@@ -1,0 +1,71 @@
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Interop;
+using eGet;
+using AlphaChinaGrid;
+namespace obsaNex
+{
+    /// <summary>
+    /// Seismic.xaml 的交互逻辑
+    /// </summary>
+    public partial class Seismic : UserControl
+    {
+        public static MSeismic M = MainWindow.Model.MSeismic;
+        public Seismic()
+        {
+            InitializeComponent();
+        }
+        private void GridForPaths_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            var operation = GridForPaths;
+            if (operation == null)
+            {
+                Console.WriteLine("GridChildren 集合为空。");
+                return;
+            }
+            else if (operation.Children.Count > 1)
+            {
+                var s = (operation.Children[1] as RadioButton);
+                s.IsChecked = false;
+            }
+        }
+        private void Selection_Changed(object sender, SelectionChangedEventArgs e)
+        {
+            var path = eBlock.LocalBlockNameEvent(MSeismic.GetInstance().PgEBlockName);
+            var pgPoint = MSeismic.GetInstance().PgBasePoint;
+            // FirstOrDefault returns null when the grid holds no AlphaChinaGrid, and the next line
+            // then throws.
+            var g = (Grid0.Children.OfType<ChinaGrid.AlphaChinaGrid>().FirstOrDefault());
+            g.Visibility = Visibility.Visible;
+            // Mode 10 is the only mode that shows the rotation thumb on the coefficient panel.
+            if (MSeismic.GetInstance().Checked == 10)
+            {
+                SeismicCoefficient.M.Thumb0.Visibility = Visibility.Visible;
+            }
+            else SeismicCoefficient.M.Thumb0.Visibility = Visibility.Hidden;
+            // Checked is used below as a child index, so the method stops when GridForPaths has
+            // too few children for it. A null Checked is treated as 10.
+            if (GridForPaths.Children.Count < MSeismic.GetInstance().Checked.NotNull(10)) return;
+            StackPanel bb;
+            // All panels are collapsed first, so that only the selected one is left visible
+            // afterwards.
+            for (int i = 0; i < GridForPaths.Children.Count; i++)
+            {
+                (bb = (GridForPaths.Children[i] as StackPanel)).Visibility = Visibility.Collapsed; ;
+            }
+            bb = (GridForPaths.Children[MSeismic.GetInstance().Checked.NotNull(10)] as StackPanel);
+            bb.Visibility = Visibility.Visible;
+            var fGetPoints = new fGetPoint
+            {
+                PointX = pgPoint.X,
+                PointY = pgPoint.Y,
+                PointZ = pgPoint.Z,
+                GivenEnt = path
+            };
+            fGetPoints.befPointForShape100();
+        }
+    }
+}

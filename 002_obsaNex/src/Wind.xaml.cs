@@ -1,0 +1,83 @@
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Interop;
+
+namespace obsaNex
+{
+    /// <summary>
+    /// Wind.xaml 的交互逻辑
+    /// </summary>
+    public partial class Wind : UserControl
+    {
+        public static MWind M = MainWindow.Model.MWind;
+        public Wind()
+        {
+            InitializeComponent();
+        }
+        private void GridForPaths_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            var operation = GridForPaths;
+            if (operation == null)
+            {
+                Console.WriteLine("GridChildren 集合为空。");
+                return;
+            }
+            else if (operation.Children.Count > 1)
+            {
+                var s = (operation.Children[1] as RadioButton);
+                s.IsChecked = false;
+            }
+        }
+        private void City_TextChanged(object sender, TextChangedEventArgs e)
+        {
+            TextBox tb = sender as TextBox;
+
+            // 调用全总迭代访问器，查找且仅返回第一个命中（由于 city 字段不会出现在其他省，匹配项必然唯一）
+            var firstMatch = ChinaWindData.CitiesEnumerator(Wind.M.ChinaWindData)
+                .FirstOrDefault(item => item.CityName == tb.Text);
+
+            // firstMatch 为 ValueTuple，未找到时 CityName 为 null
+            if (firstMatch.CityName != null)
+            {
+                Wind.M.Int_Province = firstMatch.ProvinceIndex;
+                Wind.M.Int_City = firstMatch.CityIndex;
+
+                // The list index is set to the city index inside its province. This assumes the
+                // list box shows that province's cities in data order.
+                CitiesListBox.SelectedIndex = Wind.M.Int_City;
+            }
+        }
+        private void Cities_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (fLib.Selections.Count == 0 | Wind.M.ChinaWindData == null) return;
+            if (CitiesListBox.Items.Count > 1)
+            {
+                var item = CitiesListBox.Items[1] as ListBoxItem;
+                if (item != null)
+                {
+                    // Tag is read without a null check. The indexes used below must all exist, up
+                    // to 16.
+                    var text = item.Tag.ToString();
+                    var jlist = Compute.RecallMessage(text);
+                    Wind.M.ProvinceName = jlist[1].ToString();
+                    Wind.M.CityName = jlist[2].ToString();
+                    Wind.M.Partition = jlist[10].ToString();
+                    Wind.M.W10 = jlist[11].ToString();
+                    Wind.M.W50 = jlist[12].ToString();
+                    Wind.M.W100 = jlist[13].ToString();
+                    Wind.M.S10 = jlist[14].ToString();
+                    Wind.M.S50 = jlist[15].ToString();
+                    Wind.M.S100 = jlist[16].ToString();
+                    Wind.M.Tmin = jlist[4].ToString();
+                    Wind.M.Tmax = jlist[5].ToString();
+                    // R = (Height/10)/3, clamped to [1, 1.5]. Example: Height 60 gives 2, which is
+                    // capped at 1.5. Any height of 30 or below gives 1.
+                    Wind.M.R = Math.Round(Math.Min(Math.Max((double.Parse(Wind.M.Height) / 10) / 3.0, 1.0), 1.5), 4);
+                }
+            }
+        }
+    }
+}

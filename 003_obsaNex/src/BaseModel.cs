@@ -1,0 +1,164 @@
+#region using Directives ...
+
+using System.Collections.Generic;
+
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
+using Acad = Autodesk.AutoCAD.ApplicationServices.Application;
+using PropertyChanged;
+using Autodesk.AutoCAD.EditorInput;
+using Autodesk.AutoCAD.Interop;
+using Autodesk.AutoCAD.Interop.Common;
+using System.ComponentModel;
+using Entity = Autodesk.AutoCAD.DatabaseServices.Entity;
+using Autodesk.AutoCAD.Geometry;
+using System.Xml.Serialization;
+using System.Windows.Media;
+using System.Windows.Media.Effects;
+using System.Windows.Media.Animation;
+using Autodesk.AutoCAD.Colors;
+
+using eDrawing.DatabaseServices;
+using eAcadReactor;
+using System.Runtime.CompilerServices;
+
+#endregion using Directives ...
+
+namespace obsaNex
+{
+    /// <summary>
+    /// Shared base for design models. It holds drawing scale, sheet title and preview image
+    /// settings, and raises PropertyChanged so WPF bindings refresh.
+    /// </summary>
+    public class BaseModel : INotifyPropertyChanged
+    {
+        /// <summary>
+        /// An ObjectId is only valid for the drawing session that issued it, so these ids are
+        /// excluded from XML serialization.
+        /// </summary>
+        [XmlIgnore]
+        public ObjectId eTxt;
+
+        [XmlIgnore]
+        public ObjectId eStr_X, eStrAn_X;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Preview image for binding in the UI. WPF image sources do not serialize to XML, so it is
+        /// ignored.
+        /// </summary>
+        [XmlIgnore]
+        public ImageSource CADImage
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return null; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        /// <summary>
+        /// Width and height of the preview image. Unlike CADImage, these sizes are serialized.
+        /// </summary>
+        public double CADImageWidth
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return 0; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+        public double CADImageHeight
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return 0; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        public double Scale
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return 0; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        public double BitmapWidth
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return 0; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+        public double BitmapHeight
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return 0; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        /// <summary>
+        /// DimScale and DwgScale are separate settings. They match the two arguments of
+        /// StyleDefinitions.AddStyle.
+        /// </summary>
+        public double DimScale
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return 0; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        public double DwgScale
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return 0; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        public string DwgName
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return null; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        public string SheetTitle
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return null; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        public bool IsCalculated
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return true; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        /// <summary>
+        /// Static helper for placing a batch of entities into model space. It does not depend on
+        /// any one model instance.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void ToModelSpace(List<Entity> entities)
+        {
+        }
+
+        /// <summary>
+        /// The null-conditional call reads the delegate once, so it raises nothing when there are
+        /// no subscribers. It also cannot fail if the last handler detaches mid-call.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected void OnPropertyChanged(PropertyChangedEventArgs eventArgs)
+        {
+            PropertyChanged?.Invoke(this, eventArgs);
+        }
+    }
+}

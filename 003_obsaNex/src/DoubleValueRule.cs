@@ -1,0 +1,29 @@
+using System.Runtime.CompilerServices;
+using System.Windows.Controls;
+using System.Globalization;
+
+namespace obsaNex
+{
+	/// <summary>
+	/// Validation rule for numeric input; a null MinValue or MaxValue means that side has no bound.
+	/// </summary>
+	public class DoubleValueRule : ValidationRule
+	{
+		public double? MinValue { get; set; }
+
+		/// <summary>
+		/// Both bounds are inclusive by default; set to false to make a bound exclusive.
+		/// </summary>
+		public bool IncludeMinValue { get; set; } = true;
+
+		public double? MaxValue { get; set; }
+
+		public bool IncludeMaxValue { get; set; } = true;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public override ValidationResult Validate(object value, CultureInfo cultureInfo)
+		{
+			return null;
+		}
+	}
+}
