@@ -1,14 +1,7 @@
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.Geometry;
-using e結構計算書.地下室模板;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Collections.ObjectModel;
-using e結構計算書.Word;
-using System.Windows;
-using eFoundation;
-using e結構計算書;
-using PropertyChanged;
 
 namespace obsaNex
 {

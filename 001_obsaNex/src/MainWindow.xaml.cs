@@ -1,19 +1,6 @@
 using System.Windows;
-using Application = Autodesk.AutoCAD.ApplicationServices.Application;
-using Autodesk.AutoCAD.ApplicationServices;
 using System.Windows.Controls;
 using System.Windows.Input;
-using obsaNex;
-using System.Windows.Threading;
-using System.Runtime.Remoting.Channels;
-using obsaNex.Extensions;
-using System.Security.Cryptography;
-using System.Runtime.Remoting.Messaging;
-using System.Management;
-using System.Net.NetworkInformation;
-using System.Security.Authentication;
-using System.Windows.Markup;
-using Autodesk.AutoCAD.DatabaseServices;
 
 namespace obsaNex
 {
@@ -32,7 +19,7 @@ namespace obsaNex
             InitializeComponent();
             // Bindings resolve against the shared model, so settings edited in one window are not
             // lost when it closes.
-            DataContext = M;
+            DataContext = Model;
             // Keys are handled at window level, so shortcuts fire whichever child control has
             // focus.
             base.KeyDown += MainWindow_KeyDown;
@@ -46,10 +33,6 @@ namespace obsaNex
         }
 
         protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
-        {
-        }
-
-        public void Close()
         {
         }
 

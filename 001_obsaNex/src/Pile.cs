@@ -1,10 +1,3 @@
-using Autodesk.AutoCAD.ApplicationServices;
-using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.EditorInput;
-using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.Runtime;
-using System;
-using System.Security.Cryptography;
 
 namespace obsaNex
 {
@@ -63,7 +56,7 @@ namespace obsaNex
         public double Fpy { get; set; }
     }
 
-    public class Concrete
+    public partial class Concrete
     {
         public double Ec { get; set; }
 
@@ -126,7 +119,7 @@ namespace obsaNex
         }
     }
 
-    public class Bar
+    public partial class Bar
     {
         public string FontSign { get; set; }
 

@@ -10,15 +10,13 @@ namespace obsaNex
     /// Fody weaves change notifications into these auto-properties at build time, so a binding sees
     /// each result as it is set.
     /// </summary>
-    public class RegionData : INotifyPropertyChanged
+    public partial class RegionData : INotifyPropertyChanged
     {
         /// <summary>
         /// Never assigned in the shown constructor-less class, so it stays at its default unless
         /// GetSectionData or later code sets it.
         /// </summary>
         readonly Database db;
-
-        public event PropertyChangedEventHandler PropertyChanged;
 
         public double CentroidX { get; set; }
 

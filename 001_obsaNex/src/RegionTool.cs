@@ -1,4 +1,3 @@
-using Autodesk.AutoCAD.ApplicationServices.Core;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
@@ -8,7 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace obsaNex
 {
-    public static class RegionTool
+    public static partial class RegionTool
     {
         /// <summary>
         /// Extension on the selected curve list, so callers can chain it straight after
@@ -105,7 +104,5 @@ namespace obsaNex
         /// </summary>
         static CoordinateSystem3d cs = ed.CurrentUserCoordinateSystem.CoordinateSystem3d;
         static Point3d org = cs.Origin;
-        static Vector3d xAxis = cs.Xaxis;
-        static Vector3d yAxis = cs.Yaxis;
     }
 }

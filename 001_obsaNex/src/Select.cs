@@ -1,12 +1,10 @@
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.EditorInput;
-using Autodesk.AutoCAD.Geometry;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
 namespace obsaNex
 {
-    public static class Select
+    public static partial class Select
     {
         /// <summary>
         /// Extension on Database, so any open drawing's database can be passed, not only the

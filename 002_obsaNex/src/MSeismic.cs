@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using PropertyChanged;
+using System.Xml.Serialization;
+using Autodesk.AutoCAD.Geometry;
 
 namespace obsaNex
 {
@@ -85,6 +86,27 @@ namespace obsaNex
 			{
 				this.supNotes = value;
 			}
+		}
+
+		/// <summary>
+		/// The chosen page of the seismic panel; null means the default page 10.
+		/// </summary>
+		public int? Checked { get; set; }
+
+		/// <summary>
+		/// Name of the block placed at PgBasePoint when a county is chosen.
+		/// </summary>
+		public string PgEBlockName { get; set; }
+
+		[XmlIgnore]
+		public Point3d PgBasePoint { get; set; }
+
+		/// <summary>
+		/// The seismic section of the model that the main window shows.
+		/// </summary>
+		public static MSeismic GetInstance()
+		{
+			return MainWindow.Model.MSeismic;
 		}
 
 		public event PropertyChangedEventHandler PropertyChanged;

@@ -1,8 +1,7 @@
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.Geometry;
 using System;
 using System.Collections.Generic;
-using System.Linq;
+using System.Windows;
 using System.Xml.Serialization;
 
 namespace obsaNex {
@@ -63,6 +62,28 @@ namespace obsaNex {
     public double Lambda5 { get; set; }
     public double Lambda6 { get; set; }
     /// <summary>
+    /// 场地放大系数
+    /// </summary>
+    public SiteAmplification CA { get; set; } = new SiteAmplification();
+    /// <summary>
+    /// The rotation thumb of the coefficient panel, handed over by the SeismicCoefficient view.
+    /// </summary>
+    [XmlIgnore]
+    public UIElement Thumb0;
+    /// <summary>
+    /// 按当前输入重算并重绘
+    /// </summary>
+    public void Read() {
+      Entities = new List<Entity>();
+      Operating();
+      Drawing(MainWindow.Model.DPIX, MainWindow.Model.DPIY);
+    }
+    /// <summary>
+    /// 放大后的地震影响系数
+    /// </summary>
+    public void AlphaUp() {
+    }
+    /// <summary>
     /// 计算结构自振周期T1所对应的地震影响系数a1
     /// </summary>
     /// <returns></returns>
@@ -115,5 +136,11 @@ namespace obsaNex {
     public void Drawing(double dpiX, double dpiY) {
 
     }
+  }
+  /// <summary>
+  /// 场地放大系数：KKZ 由建筑高度算出
+  /// </summary>
+  public class SiteAmplification {
+    public double KKZ { get; set; }
   }
 }

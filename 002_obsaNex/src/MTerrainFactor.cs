@@ -1,8 +1,8 @@
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.GraphicsSystem;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Media;
 using System.Xml.Serialization;
 
 namespace obsaNex {
@@ -15,6 +15,7 @@ namespace obsaNex {
     /// </summary>
     [XmlIgnore]
     public List<Entity> Entities;
+    protected override List<Entity> DrawingEntities => Entities;
     private bool _isDrawing;
     public bool IsPeak { get; set; } = true;
     public bool IsBrae { get; set; } = true;
@@ -54,6 +55,25 @@ namespace obsaNex {
     /// 悬崖或山峰高度的一半
     /// </summary>
     public double L { get; set; }
+    /// <summary>
+    /// 示意图的旋转
+    /// </summary>
+    [XmlIgnore]
+    public Transform RotateTransforms { get; set; }
+    /// <summary>
+    /// 按当前输入重算并重绘
+    /// </summary>
+    public void Read() {
+      Entities = new List<Entity>();
+      Operating();
+      Drawing(MainWindow.Model.DPIX, MainWindow.Model.DPIY);
+    }
+    /// <summary>
+    /// 输入改变后重算模型的地形系数
+    /// </summary>
+    public static void F31() {
+      MainWindow.Model.MTerrainFactor.Read();
+    }
     /// <summary>
     /// 操作
     /// </summary>

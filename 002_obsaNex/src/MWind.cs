@@ -1,7 +1,6 @@
 using PropertyChanged;
 using System;
 using System.Globalization;
-using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Serialization;

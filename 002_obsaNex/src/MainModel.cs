@@ -1,18 +1,7 @@
 using System.ComponentModel;
 using System.Diagnostics;
-using System.Drawing;
-using System.Drawing.Drawing2D;
-using System.Linq.Expressions;
-using System.Runtime;
-using System.Runtime.CompilerServices;
-using System.Windows;
-using System.Windows.Media;
 using System.Xml.Serialization;
 using PropertyChanged;
-using Application = System.Windows.Application;
-using Brushes = System.Windows.Media.Brushes;
-using Color = System.Drawing.Color;
-using Point = System.Windows.Point;
 
 namespace obsaNex
 {
@@ -20,7 +9,7 @@ namespace obsaNex
 	/// Fody weaves change notification; the hand-written raises below are the explicit ones.
 	/// </summary>
 	[AddINotifyPropertyChangedInterface]
-	public class MainModel : INotifyPropertyChanged
+	public partial class MainModel : INotifyPropertyChanged
 	{
 		/// <summary>
 		/// The setter drops every value, so IsVerification stays true.
@@ -167,8 +156,6 @@ namespace obsaNex
 			this.MTerrainFactor = new MTerrainFactor();
 		}
 
-		public event PropertyChangedEventHandler PropertyChanged;
-
 		protected void RaisePropertyChanged(PropertyChangedEventArgs eventArgs)
 		{
 			PropertyChangedEventHandler handler = this.PropertyChanged;
@@ -203,15 +190,15 @@ namespace obsaNex
 		private int tabItemSubSelect = 0;
 
 		/// <summary>
-		/// Public fields: XmlSerializer persists them with the settings, unlike the [XmlIgnore]
-		/// properties.
+		/// Public properties, so the views bind to them; XmlSerializer persists them with the
+		/// settings, unlike the [XmlIgnore] properties.
 		/// </summary>
-		public MSeismic MSeismic;
+		public MSeismic MSeismic { get; set; }
 
-		public MWind MWind;
+		public MWind MWind { get; set; }
 
-		public MSeismicCoefficient MSeismicCoefficient;
+		public MSeismicCoefficient MSeismicCoefficient { get; set; }
 
-		public MTerrainFactor MTerrainFactor;
+		public MTerrainFactor MTerrainFactor { get; set; }
 	}
 }

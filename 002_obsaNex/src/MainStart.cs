@@ -1,18 +1,8 @@
-using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.Windows;
 using System;
 using System.IO;
-using System.Runtime;
-using System.Runtime.Versioning;
 using System.Windows;
-using System.Windows.Automation.Peers;
-using System.Windows.Media;
-using System.Windows.Threading;
 using System.Xml.Serialization;
-using Application = System.Windows.Application;
-using Color = System.Drawing.Color;
-using Point = System.Windows.Point;
 
 namespace obsaNex
 {
@@ -20,7 +10,7 @@ namespace obsaNex
 	/// AutoCAD entry point; ELOAD is the only command. Initialize and Terminate have empty bodies,
 	/// so the command runs no setup.
 	/// </summary>
-	public class MainStart : IExtensionApplication
+	public partial class MainStart : IExtensionApplication
 	{
 		public static string ProjectName = "Project";
 
@@ -30,6 +20,9 @@ namespace obsaNex
 
 		public static string UserPath;
 
+		/// <summary>
+		/// Static so the one window outlives a single run of the EF command.
+		/// </summary>
 		public static MainWindow MainWindow;
 
 		public double CurrentVersion;
@@ -47,14 +40,6 @@ namespace obsaNex
 			catch
 			{
 			}
-		}
-
-		public void Initialize()
-		{
-		}
-
-		public void Terminate()
-		{
 		}
 
 		/// <summary>

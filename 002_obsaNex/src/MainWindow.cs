@@ -1,15 +1,5 @@
-using Autodesk.AutoCAD.ApplicationServices;
-using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Threading;
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Forms;
-using System.Windows.Input;
-using System.Windows.Media.TextFormatting;
-using System.Windows.Threading;
-using Application = System.Windows.Application;
-using Point = System.Windows.Point;
 
 namespace obsaNex
 {
@@ -18,19 +8,6 @@ namespace obsaNex
 	/// </summary>
 	public partial class MainWindow : Window
 	{
-		public MainWindow()
-		{
-			InitializeComponent();
-		}
-
-		/// <summary>
-		/// Static constructor guarantees Model is never null before LoadSetup replaces it.
-		/// </summary>
-		static MainWindow()
-		{
-			Model = new MainModel();
-		}
-
 		/// <summary>
 		/// Shared by every window instance; LoadSetup overwrites it.
 		/// </summary>
@@ -41,10 +18,6 @@ namespace obsaNex
 		private bool isOpen;
 
 		private void grid_KeyUp(object sender, System.Windows.Input.KeyEventArgs e)
-		{
-		}
-
-		protected override void OnMouseLeftButtonDown(System.Windows.Input.MouseButtonEventArgs e)
 		{
 		}
 

@@ -1,9 +1,16 @@
-using Autodesk.AutoCAD.Geometry;
 
 namespace obsaNex
 {
 	public partial class MathFunL
 	{
+		/// <summary>
+		/// Linear interpolation: A at a = 0, B at a = 1.
+		/// </summary>
+		public static double Interpolation(double A, double B, double a)
+		{
+			return A + (B - A) * a;
+		}
+
 		/// <summary>
 		/// Blends arrays A and B element-wise by a. a of 0 or 1 returns A or B itself, not a copy;
 		/// otherwise B needs at least A.Length elements.

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using System.Windows.Interop;
 using eGet;
 using AlphaChinaGrid;
 namespace obsaNex
@@ -17,6 +16,7 @@ namespace obsaNex
         public Seismic()
         {
             InitializeComponent();
+            Grid0.Children.Add(new ChinaGrid.AlphaChinaGrid());
         }
         private void GridForPaths_MouseDown(object sender, MouseButtonEventArgs e)
         {

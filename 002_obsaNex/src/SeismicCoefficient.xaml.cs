@@ -1,5 +1,6 @@
 using AlphaChinaGrid;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -17,9 +18,46 @@ namespace obsaNex
         int listen = 0;
         int scaleState = 0;
         public static MSeismicCoefficient M = MainWindow.Model.MSeismicCoefficient;
+        Canvas CanvasChecked;
+        /// <summary>
+        /// Children added to GridForPaths by the current mode.
+        /// </summary>
+        List<UIElement> acconfine = new List<UIElement>();
+        int zqrDepth;
+        int AngleInt;
+        Transform RotateTransforms;
+        Point oldP;
+        /// <summary>
+        /// Opacity of the image, changed by the wheel.
+        /// </summary>
+        double progressBar = 1.0;
+        int RowsIntegral, ColsIntegral, Kfbv, Komb_planeAndElev;
         public SeismicCoefficient()
         {
             InitializeComponent();
+            Grid0.Children.Add(new ChinaGrid.AlphaChinaGrid());
+            M.Thumb0 = Thumb0;
+        }
+        void AllSeismicCoefficient()
+        {
+        }
+        void AlphaUpRotate()
+        {
+        }
+        void AlphaUp()
+        {
+        }
+        void MovePosition(int row, int column, Grid grid)
+        {
+        }
+        void MovePosKomb(int row, int column, Grid grid)
+        {
+        }
+        void ChangeAcconfines()
+        {
+        }
+        void DoT(double scale)
+        {
         }
         private void Height_TextChanged(object sender, TextChangedEventArgs e)
         {

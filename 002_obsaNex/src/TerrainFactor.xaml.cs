@@ -13,9 +13,23 @@ namespace obsaNex
     {
         int count = 0;
         public static MTerrainFactor M = MainWindow.Model.MTerrainFactor;
+        Point oldP;
+        int mAngleInt;
         public TerrainFactor()
         {
             InitializeComponent();
+        }
+        /// <summary>
+        /// Scales the diagram.
+        /// </summary>
+        void FXh(double scale)
+        {
+        }
+        /// <summary>
+        /// Turns the diagram by the model's rotation.
+        /// </summary>
+        void MS()
+        {
         }
         private void Input_TextChanged(object sender, TextChangedEventArgs e)
         {

@@ -1,9 +1,7 @@
 #region using Directives ...
 
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Input;
-using System.Windows.Threading;
 using System.Runtime.CompilerServices;
 
 #endregion

@@ -2,24 +2,11 @@
 
 using System.Collections.Generic;
 
-using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
-using Acad = Autodesk.AutoCAD.ApplicationServices.Application;
-using PropertyChanged;
-using Autodesk.AutoCAD.EditorInput;
-using Autodesk.AutoCAD.Interop;
-using Autodesk.AutoCAD.Interop.Common;
 using System.ComponentModel;
-using Entity = Autodesk.AutoCAD.DatabaseServices.Entity;
-using Autodesk.AutoCAD.Geometry;
 using System.Xml.Serialization;
 using System.Windows.Media;
-using System.Windows.Media.Effects;
-using System.Windows.Media.Animation;
-using Autodesk.AutoCAD.Colors;
 
-using eDrawing.DatabaseServices;
-using eAcadReactor;
 using System.Runtime.CompilerServices;
 
 #endregion using Directives ...
@@ -30,7 +17,7 @@ namespace obsaNex
     /// Shared base for design models. It holds drawing scale, sheet title and preview image
     /// settings, and raises PropertyChanged so WPF bindings refresh.
     /// </summary>
-    public class BaseModel : INotifyPropertyChanged
+    public partial class BaseModel : INotifyPropertyChanged
     {
         /// <summary>
         /// An ObjectId is only valid for the drawing session that issued it, so these ids are

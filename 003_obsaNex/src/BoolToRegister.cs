@@ -1,8 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using System.Security;
-using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Data;
 using System.Globalization;
 

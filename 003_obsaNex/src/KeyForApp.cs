@@ -2,7 +2,6 @@ using System;
 using System.Management;
 using System.Security.Cryptography;
 using System.Text;
-using System.Windows;
 using Microsoft.Win32;
 
 namespace obsaNex

@@ -10,13 +10,9 @@ namespace obsaNex
     /// Holds computed properties of a cross-section for display; PropertyChanged lets WPF bindings
     /// refresh.
     /// </summary>
-    public class RegionData : INotifyPropertyChanged
+    public partial class RegionData : INotifyPropertyChanged
     {
         private readonly Database database;
-
-        public double CentroidX { get; set; }
-
-        public double CentroidY { get; set; }
 
         public double Area { get; set; }
 
@@ -32,36 +28,11 @@ namespace obsaNex
 
         public double SectionModulusXTop { get; set; }
 
-        public double WxDown { get; set; }
-
-        public double WyLeft { get; set; }
-
-        public double WyRight { get; set; }
-
         public double StaticMomentX { get; set; }
 
         public double StaticMomentY { get; set; }
 
-        public double MaxPX { get; set; }
-
-        public double MaxPY { get; set; }
-
-        public double MinPX { get; set; }
-
-        public double MinPY { get; set; }
-
-        public double MaxLen { get; set; }
-
         public double TorsionConstant { get; set; }
-
-        public double Sx_Shear { get; set; }
-
-        /// <summary>
-        /// SetPoint is taken alongside the curves.
-        /// </summary>
-        public void GetSectionData(List<Curve> Curves, Point3d SetPoint)
-        {
-        }
 
         /// <summary>
         /// The attribute targets the event's backing field, so the handler list is left out of

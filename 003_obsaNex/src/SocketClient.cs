@@ -1,9 +1,4 @@
-using Autodesk.AutoCAD.ApplicationServices;
-using Autodesk.AutoCAD.EditorInput;
-using Quick3.ConstructionDrawing;
-using Quick3.DesigningBuilding;
 using Quick3.ReinforcedConcrete;
-using Quick3.SetDisposal;
 using System;
 using System.Net;
 using System.Net.Sockets;

@@ -1,12 +1,7 @@
 #region using Directives ...
 
 
-using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.Colors;
-using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.GraphicsInterface;
-using Autodesk.AutoCAD.EditorInput;
 using System.Runtime.CompilerServices;
 
 #endregion using Directives ...

@@ -1,9 +1,5 @@
-using System.Runtime;
 using Microsoft.Office.Interop.Word;
 using System.Runtime.CompilerServices;
-using Microsoft.Office.Core;
-using System.Windows;
-using System.Security.Policy;
 
 namespace obsaNex
 {

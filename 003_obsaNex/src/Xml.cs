@@ -1,6 +1,4 @@
 using System.Runtime.CompilerServices;
-using System.Xml.Serialization;
-using System.Windows;
 
 namespace obsaNex
 {

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
-using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.DatabaseServices;
 
 namespace obsaNex

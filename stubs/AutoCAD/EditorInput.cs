@@ -1,0 +1,119 @@
+// Stand-in for AutoCAD's .NET API (Autodesk.AutoCAD.EditorInput): a plain replacement so obsaNex builds and runs without AutoCAD.
+using System;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+
+namespace Autodesk.AutoCAD.EditorInput
+{
+    public enum PromptStatus
+    {
+        None = 5000, OK = 5100, Cancel = -5002, Error = -5001
+    }
+
+    public enum DxfCode
+    {
+        Start = 0, LayerName = 8
+    }
+
+    public struct TypedValue
+    {
+        public TypedValue(int typeCode, object value)
+        {
+            TypeCode = (short)typeCode;
+            Value = value;
+        }
+
+        public short TypeCode { get; }
+        public object Value { get; }
+    }
+
+    public class SelectionFilter
+    {
+        private readonly TypedValue[] values;
+
+        public SelectionFilter(TypedValue[] value)
+        {
+            values = value;
+        }
+
+        public TypedValue[] GetFilter() => values;
+    }
+
+    public class SelectionSet
+    {
+        private readonly ObjectId[] ids;
+
+        internal SelectionSet(ObjectId[] ids)
+        {
+            this.ids = ids;
+        }
+
+        public int Count => ids.Length;
+        public ObjectId[] GetObjectIds() => (ObjectId[])ids.Clone();
+    }
+
+    public class PromptSelectionResult
+    {
+        internal PromptSelectionResult(PromptStatus status, SelectionSet value)
+        {
+            Status = status;
+            Value = value;
+        }
+
+        public PromptStatus Status { get; }
+        public SelectionSet Value { get; }
+    }
+
+    public class Editor
+    {
+        internal Editor(Document document)
+        {
+            Document = document;
+        }
+
+        public Document Document { get; }
+        public Matrix3d CurrentUserCoordinateSystem { get; set; } = Matrix3d.Identity;
+
+        public void WriteMessage(string message) => Console.Write(message);
+        public void WriteMessage(string format, params object[] args) => Console.Write(format, args);
+
+        public PromptSelectionResult GetSelection() => GetSelection(new SelectionFilter(new TypedValue[0]));
+
+        // Stands in for the user picking: every entity of model space that the filter accepts.
+        public PromptSelectionResult GetSelection(SelectionFilter filter)
+        {
+            Database db = Document.Database;
+            SymbolTable blocks = (SymbolTable)db.BlockTableId.GetObject(OpenMode.ForRead);
+            BlockTableRecord model = (BlockTableRecord)blocks[BlockTableRecord.ModelSpace].GetObject(OpenMode.ForRead);
+            ObjectId[] ids = model.Where(id => filter.GetFilter().All(v => Accepts((Entity)id.GetObject(OpenMode.ForRead), v))).ToArray();
+            return ids.Length > 0
+                ? new PromptSelectionResult(PromptStatus.OK, new SelectionSet(ids))
+                : new PromptSelectionResult(PromptStatus.Error, null);
+        }
+
+        // Only the entity type (0) and layer (8) codes are read; each is a comma-separated list of names with * and ? wildcards.
+        private static bool Accepts(Entity entity, TypedValue value)
+        {
+            string name = value.TypeCode == (short)DxfCode.Start ? DxfName(entity) : value.TypeCode == (short)DxfCode.LayerName ? entity.Layer : null;
+            return name == null || Convert.ToString(value.Value).Split(',').Any(pattern =>
+                Regex.IsMatch(name, "^" + Regex.Escape(pattern.Trim()).Replace(@"\*", ".*").Replace(@"\?", ".") + "$", RegexOptions.IgnoreCase));
+        }
+
+        private static string DxfName(Entity entity) => entity switch
+        {
+            Line _ => "LINE",
+            Arc _ => "ARC",
+            Circle _ => "CIRCLE",
+            Polyline _ => "LWPOLYLINE",
+            Region _ => "REGION",
+            DBText _ => "TEXT",
+            MText _ => "MTEXT",
+            BlockReference _ => "INSERT",
+            Dimension _ => "DIMENSION",
+            _ => ""
+        };
+    }
+}
