@@ -1,4 +1,6 @@
+using System.IO;
 using System.Runtime.CompilerServices;
+using System.Xml.Serialization;
 
 namespace obsaNex
 {
@@ -11,12 +13,20 @@ namespace obsaNex
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void Serializer(T t, string filePath)
 		{
+			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(filePath)));
+			using (var writer = new StreamWriter(filePath))
+			{
+				new XmlSerializer(typeof(T)).Serialize(writer, t);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static T Deserializer(string filePath)
 		{
-			return default(T);
+			using (var reader = new StreamReader(filePath))
+			{
+				return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
+			}
 		}
 	}
 }
