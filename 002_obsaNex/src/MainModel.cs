@@ -154,6 +154,9 @@ namespace obsaNex
 			this.MWind = new MWind();
 			this.MSeismicCoefficient = new MSeismicCoefficient();
 			this.MTerrainFactor = new MTerrainFactor();
+			this.MEmbeddedParts = new MEmbeddedParts { ML1 = 50, ML2 = 100, ML3 = 50, ML4 = 100, MSA = 200 };
+			this.MMechanicalAnchor = new MMechanicalAnchor { MA = 50 };
+			this.MPrestress = new MPrestress { PL1 = 50, PL2 = 50, PL3 = 50 };
 		}
 
 		protected void RaisePropertyChanged(PropertyChangedEventArgs eventArgs)

@@ -187,6 +187,7 @@ namespace obsaNex
 
         private void InformationChange(object sender, TextChangedEventArgs e)
         {
+            Update(sender, e);
         }
 
 
@@ -218,6 +219,10 @@ namespace obsaNex
         }
         private void Grid_MouseWheel(object sender, MouseWheelEventArgs e)
         {
+            // Each notch scales the sketch by a tenth, up or down.
+            var zoom = Canvas0.RenderTransform as ScaleTransform ?? new ScaleTransform();
+            zoom.ScaleX = zoom.ScaleY = zoom.ScaleX * (e.Delta > 0 ? 1.1 : 1 / 1.1);
+            Canvas0.RenderTransform = zoom;
         }
         #endregion
         #region 图框显示控制
