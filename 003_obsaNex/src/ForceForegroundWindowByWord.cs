@@ -48,6 +48,12 @@ namespace obsaNex
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void ForceForegroundWindow(nint hWnd)
 		{
+			uint foreground = GetWindowThreadProcessId(GetForegroundWindow(), nint.Zero);
+			uint current = GetCurrentThreadId();
+			AttachThreadInput(current, foreground, true);
+			BringWindowToTop(hWnd);
+			ShowWindow(hWnd, 5); // SW_SHOW
+			AttachThreadInput(current, foreground, false);
 		}
 	}
 }

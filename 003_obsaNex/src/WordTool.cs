@@ -1,4 +1,5 @@
 using Microsoft.Office.Interop.Word;
+using System.Diagnostics;
 using System.Runtime.CompilerServices;
 
 namespace obsaNex
@@ -12,36 +13,45 @@ namespace obsaNex
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void SetPageSize(this Document ND, WdPaperSize wdPaperSize)
 		{
+			ND.PageSetup.PaperSize = wdPaperSize;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void SetPageHeaderFooter(this Microsoft.Office.Interop.Word.Application NA, string ProjectName, string DesignName, string WordTitle)
 		{
+			Section section = NA.ActiveDocument.Sections[1];
+			section.Headers[WdHeaderFooterIndex.wdHeaderFooterPrimary].Range.Text = ProjectName + "\t" + WordTitle;
+			section.Footers[WdHeaderFooterIndex.wdHeaderFooterPrimary].Range.Text = DesignName;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void InWdTitle(this Microsoft.Office.Interop.Word.Application NA, string WordTitle)
 		{
+			Paragraph(NA, WordTitle, WdBuiltinStyle.wdStyleHeading1, WdParagraphAlignment.wdAlignParagraphCenter);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void InWdTitle1(this Microsoft.Office.Interop.Word.Application NA, string Title1)
 		{
+			Paragraph(NA, Title1, WdBuiltinStyle.wdStyleHeading2, WdParagraphAlignment.wdAlignParagraphLeft);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void InOMath(this Microsoft.Office.Interop.Word.Application NA, string fomula_text)
 		{
+			Paragraph(NA, fomula_text, WdBuiltinStyle.wdStyleNormal, WdParagraphAlignment.wdAlignParagraphCenter, true);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void InText(this Microsoft.Office.Interop.Word.Application NA, string text)
 		{
+			Paragraph(NA, text, WdBuiltinStyle.wdStyleNormal, WdParagraphAlignment.wdAlignParagraphLeft);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void InTextOMath(this Microsoft.Office.Interop.Word.Application NA, string Input)
 		{
+			Paragraph(NA, Input, WdBuiltinStyle.wdStyleNormal, WdParagraphAlignment.wdAlignParagraphLeft, true);
 		}
 
 		/// <summary>
@@ -51,6 +61,11 @@ namespace obsaNex
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void InPicture(this Microsoft.Office.Interop.Word.Application NA, string fileName, string figureName, ref int index, int Width = 388, int Height = 292)
 		{
+			InlineShape shape = NA.Selection.InlineShapes.AddPicture(fileName);
+			shape.Width = Width;
+			shape.Height = Height;
+			NA.Selection.TypeParagraph();
+			Paragraph(NA, "图" + index++ + " " + figureName, WdBuiltinStyle.wdStyleNormal, WdParagraphAlignment.wdAlignParagraphCenter);
 		}
 
 		/// <summary>
@@ -60,7 +75,11 @@ namespace obsaNex
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Table InTable(this Microsoft.Office.Interop.Word.Application NA, int NumRows, int NumColumns, int RowHeight, int FontSize)
 		{
-			return null;
+			Table table = NA.ActiveDocument.Tables.Add(NA.Selection.Range, NumRows, NumColumns);
+			table.Borders.Enable = 1;
+			table.Rows.Height = RowHeight;
+			table.Range.Font.Size = FontSize;
+			return table;
 		}
 
 		/// <summary>
@@ -70,11 +89,39 @@ namespace obsaNex
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void KillWord()
 		{
+			foreach (Process process in Process.GetProcessesByName("WINWORD"))
+			{
+				process.Kill();
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void PresentationWord(this Microsoft.Office.Interop.Word.Application NA, bool IsVisible)
 		{
+			NA.Visible = IsVisible;
+			if (IsVisible)
+			{
+				foreach (Process process in Process.GetProcessesByName("WINWORD"))
+				{
+					ForceForegroundWindowByWord.ForceForegroundWindow(process.MainWindowHandle);
+				}
+			}
+		}
+
+		/// <summary>
+		/// One paragraph of the given style and alignment at the end of the report; a formula is
+		/// made a math zone and built up.
+		/// </summary>
+		private static void Paragraph(Microsoft.Office.Interop.Word.Application NA, string text, WdBuiltinStyle style, WdParagraphAlignment alignment, bool isMath = false)
+		{
+			NA.Selection.Style = style;
+			NA.Selection.ParagraphFormat.Alignment = alignment;
+			NA.Selection.TypeText(text);
+			if (isMath)
+			{
+				NA.Selection.OMaths.Add(NA.Selection.Range).OMaths.BuildUp();
+			}
+			NA.Selection.TypeParagraph();
 		}
 	}
 }
