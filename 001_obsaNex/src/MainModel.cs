@@ -9,8 +9,8 @@ namespace obsaNex
     public partial class MainModel : INotifyPropertyChanged
     {
         /// <summary>
-        /// This is a public field, so XmlSerializer saves it with the model. The empty constructor
-        /// leaves it null until it is assigned.
+        /// This is a public field, so XmlSerializer saves it with the model. The constructor (002
+        /// MainModel.cs) creates it with the other sub-models.
         /// </summary>
         public MPileQuk MPileQuk;
     }

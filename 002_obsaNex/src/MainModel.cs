@@ -154,6 +154,7 @@ namespace obsaNex
 			this.MWind = new MWind();
 			this.MSeismicCoefficient = new MSeismicCoefficient();
 			this.MTerrainFactor = new MTerrainFactor();
+			this.MPileQuk = new MPileQuk();
 		}
 
 		protected void RaisePropertyChanged(PropertyChangedEventArgs eventArgs)
