@@ -1,5 +1,6 @@
 using System;
 using Autodesk.AutoCAD.Runtime;
+using Quick3.ReinforcedConcrete;
 
 namespace obsaNex
 {
@@ -14,6 +15,7 @@ namespace obsaNex
         [CommandMethod("EF")]
         public void EF()
         {
+            Start();
         }
 
         public void Initialize()
@@ -25,8 +27,24 @@ namespace obsaNex
             return;
         }
 
+        /// <summary>
+        /// Builds the one window on first use (settings, licence state, save on close), then shows it.
+        /// </summary>
+        private void Start()
+        {
+            if (MainStart.MainWindow == null)
+            {
+                LoadSetup();
+                MainWindow.Model.IsVerification = KeyForApp.RegistrationVerification(eRcAppliction.ApplictionName, eRcAppliction.ProductKey);
+                MainStart.MainWindow.Closed += OnMainWindowClosed;
+            }
+            Autodesk.AutoCAD.ApplicationServices.Application.ShowModelessWindow(MainStart.MainWindow);
+        }
+
         private void OnMainWindowClosed(object sender, EventArgs e)
         {
+            Xml<MainModel>.Serializer(MainWindow.Model, UserPath);
+            MainStart.MainWindow = null;
         }
 
         private void ApplyAdditionalSettings()

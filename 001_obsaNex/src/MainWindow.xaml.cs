@@ -34,10 +34,14 @@ namespace obsaNex
 
         protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
         {
+            base.OnMouseLeftButtonDown(e);
+            DragMove();
         }
 
         private void AboutButton_Click(object sender, RoutedEventArgs e)
         {
+            aboutWindow = new About { Owner = this };
+            aboutWindow.ShowDialog();
         }
 
         private void VideoButton_Click(object sender, RoutedEventArgs e)

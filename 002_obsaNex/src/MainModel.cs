@@ -11,9 +11,6 @@ namespace obsaNex
 	[AddINotifyPropertyChangedInterface]
 	public partial class MainModel : INotifyPropertyChanged
 	{
-		/// <summary>
-		/// The setter drops every value, so IsVerification stays true.
-		/// </summary>
 		[XmlIgnore]
 		public bool IsVerification
 		{
@@ -23,6 +20,7 @@ namespace obsaNex
 			}
 			set
 			{
+				this.isVerification = value;
 			}
 		}
 

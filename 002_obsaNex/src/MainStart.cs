@@ -7,8 +7,7 @@ using System.Xml.Serialization;
 namespace obsaNex
 {
 	/// <summary>
-	/// AutoCAD entry point; ELOAD is the only command. Initialize and Terminate have empty bodies,
-	/// so the command runs no setup.
+	/// AutoCAD entry point of the loads part: ELOAD opens the one main window like EF and ERC.
 	/// </summary>
 	public partial class MainStart : IExtensionApplication
 	{
@@ -36,6 +35,7 @@ namespace obsaNex
 				var mainStart = new MainStart();
 				mainStart.Initialize();
 				mainStart.Terminate();
+				Start();
 			}
 			catch
 			{

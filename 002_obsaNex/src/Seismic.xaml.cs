@@ -12,7 +12,7 @@ namespace obsaNex
     /// </summary>
     public partial class Seismic : UserControl
     {
-        public static MSeismic M = MainWindow.Model.MSeismic;
+        public static MSeismic M => MainWindow.Model.MSeismic;
         public Seismic()
         {
             InitializeComponent();

@@ -17,7 +17,7 @@ namespace obsaNex
     {
         int listen = 0;
         int scaleState = 0;
-        public static MSeismicCoefficient M = MainWindow.Model.MSeismicCoefficient;
+        public static MSeismicCoefficient M => MainWindow.Model.MSeismicCoefficient;
         Canvas CanvasChecked;
         /// <summary>
         /// Children added to GridForPaths by the current mode.

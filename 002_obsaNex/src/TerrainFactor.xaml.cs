@@ -12,7 +12,7 @@ namespace obsaNex
     public partial class TerrainFactor : UserControl
     {
         int count = 0;
-        public static MTerrainFactor M = MainWindow.Model.MTerrainFactor;
+        public static MTerrainFactor M => MainWindow.Model.MTerrainFactor;
         Point oldP;
         int mAngleInt;
         public TerrainFactor()

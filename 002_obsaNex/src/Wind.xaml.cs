@@ -10,7 +10,7 @@ namespace obsaNex
     /// </summary>
     public partial class Wind : UserControl
     {
-        public static MWind M = MainWindow.Model.MWind;
+        public static MWind M => MainWindow.Model.MWind;
         public Wind()
         {
             InitializeComponent();

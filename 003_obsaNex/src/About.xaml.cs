@@ -3,6 +3,7 @@
 using System.Windows;
 using System.Windows.Input;
 using System.Runtime.CompilerServices;
+using Quick3.ReinforcedConcrete;
 
 #endregion
 
@@ -30,6 +31,7 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         void Window_Loaded(object b, RoutedEventArgs d)
         {
+            HardwareSerialNumber_tb.Text = KeyForApp.ObtainHardwareSerialNumber();
         }
         /// <summary>
         /// Handler for the Register button, which is wired up in About.xaml. The hardware serial
@@ -38,6 +40,8 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         void RegisterButton_Click(object b, RoutedEventArgs d)
         {
+            KeyForApp.CreatingRegistryKey(LicenseCodeFromUser_tb.Text, eRcAppliction.ApplictionName, eRcAppliction.ProductKey);
+            MainWindow.Model.IsVerification = KeyForApp.RegistrationVerification(eRcAppliction.ApplictionName, eRcAppliction.ProductKey);
         }
     }
 }

@@ -11,6 +11,7 @@ namespace obsaNex
         [CommandMethod("ERC")]
         public void ERC()
         {
+            Start();
         }
     }
 
