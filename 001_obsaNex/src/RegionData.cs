@@ -65,6 +65,7 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void GetSectionData(List<Curve> Curves, Point3d SetPoint)
         {
+            Curves.ResultRegion().GetSectionData(SetPoint, this);
         }
     }
 }
