@@ -11,45 +11,45 @@ namespace obsaNex
         /// </summary>
         public struct DimArrowBlock
         {
-            public static readonly string ClosedFilled;
+            public static readonly string ClosedFilled = StyleDefinitions.DimArrowBlock.ClosedFilled;
 
-            public static readonly string Dot;
+            public static readonly string Dot = StyleDefinitions.DimArrowBlock.Dot;
 
-            public static readonly string DotSmall;
+            public static readonly string DotSmall = StyleDefinitions.DimArrowBlock.DotSmall;
 
-            public static readonly string DotBlank;
+            public static readonly string DotBlank = StyleDefinitions.DimArrowBlock.DotBlank;
 
-            public static readonly string Origin;
+            public static readonly string Origin = StyleDefinitions.DimArrowBlock.Origin;
 
-            public static readonly string Origin2;
+            public static readonly string Origin2 = StyleDefinitions.DimArrowBlock.Origin2;
 
-            public static readonly string Open;
+            public static readonly string Open = StyleDefinitions.DimArrowBlock.Open;
 
-            public static readonly string RightAngle;
+            public static readonly string RightAngle = StyleDefinitions.DimArrowBlock.RightAngle;
 
-            public static readonly string Angle30;
+            public static readonly string Angle30 = StyleDefinitions.DimArrowBlock.Angle30;
 
-            public static readonly string Closed;
+            public static readonly string Closed = StyleDefinitions.DimArrowBlock.Closed;
 
-            public static readonly string DotSmallBlank;
+            public static readonly string DotSmallBlank = StyleDefinitions.DimArrowBlock.DotSmallBlank;
 
-            public static readonly string None;
+            public static readonly string None = StyleDefinitions.DimArrowBlock.None;
 
-            public static readonly string Oblique;
+            public static readonly string Oblique = StyleDefinitions.DimArrowBlock.Oblique;
 
-            public static readonly string BoxFilled;
+            public static readonly string BoxFilled = StyleDefinitions.DimArrowBlock.BoxFilled;
 
-            public static readonly string Box;
+            public static readonly string Box = StyleDefinitions.DimArrowBlock.Box;
 
-            public static readonly string ClosedBlank;
+            public static readonly string ClosedBlank = StyleDefinitions.DimArrowBlock.ClosedBlank;
 
-            public static readonly string TriangleFilled;
+            public static readonly string TriangleFilled = StyleDefinitions.DimArrowBlock.TriangleFilled;
 
-            public static readonly string Triangle;
+            public static readonly string Triangle = StyleDefinitions.DimArrowBlock.Triangle;
 
-            public static readonly string Integral;
+            public static readonly string Integral = StyleDefinitions.DimArrowBlock.Integral;
 
-            public static readonly string ArchitecturalTick;
+            public static readonly string ArchitecturalTick = StyleDefinitions.DimArrowBlock.ArchitecturalTick;
         }
 
         /// <summary>
@@ -58,13 +58,13 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectIdCollection AddStyle(double DimScale)
         {
-            return null;
+            return StyleDefinitions.AddStyle(DimScale);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectIdCollection AddStyle(double DimScale, double DwgScale)
         {
-            return null;
+            return StyleDefinitions.AddStyle(DimScale, DwgScale);
         }
 
         /// <summary>
@@ -73,13 +73,13 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectId AddDimStyle(this Database db, string styleName, double scale, string ArrowStyle, double Factor)
         {
-            return default;
+            return StyleDefinitions.AddDimStyle(db, styleName, scale, ArrowStyle, Factor);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectId AddLayer(this Database db, string layerName)
         {
-            return default;
+            return StyleDefinitions.AddLayer(db, layerName);
         }
 
         /// <summary>
@@ -88,13 +88,13 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool SetLayerColor(this Database db, string layerName, short colorIndex)
         {
-            return true;
+            return StyleDefinitions.SetLayerColor(db, layerName, colorIndex);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool SetLayerLinetype(this Database db, string layerName, string linetype)
         {
-            return true;
+            return StyleDefinitions.SetLayerLinetype(db, layerName, linetype);
         }
 
         /// <summary>
@@ -103,18 +103,19 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void LoadLinetype(this Database db, string lineName)
         {
+            StyleDefinitions.LoadLinetype(db, lineName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectId AddLineType(this Database db, string typeName)
         {
-            return default;
+            return StyleDefinitions.AddLineType(db, typeName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectId AddTextStyle(this Database db, string styleName, string fontFilename)
         {
-            return default;
+            return StyleDefinitions.AddTextStyle(db, styleName, fontFilename);
         }
 
         /// <summary>
@@ -124,7 +125,7 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectId AddTextStyle(this Database db, string styleName, string fontFilename, string bigFontFilename)
         {
-            return default;
+            return StyleDefinitions.AddTextStyle(db, styleName, fontFilename, bigFontFilename);
         }
 
         /// <summary>
@@ -134,6 +135,7 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetTextStyleProp(this ObjectId styleId, double textSize, double xscale, double obliquingAngle, bool isVertical, bool upsideDown, bool backwards, AnnotativeStates annotative, bool paperOrientation)
         {
+            StyleDefinitions.SetTextStyleProp(styleId, textSize, xscale, obliquingAngle, isVertical, upsideDown, backwards, annotative, paperOrientation);
         }
     }
 }

@@ -1,6 +1,7 @@
 #region using Directives ...
 
 
+using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.DatabaseServices;
 using System.Runtime.CompilerServices;
 
@@ -35,10 +36,7 @@ namespace obsaNex
             public static readonly string TriangleFilled = "_TRIANGLEFILLED";
             public static readonly string Triangle = "_TRIANGLEBLANK";
             public static readonly string Integral = "_INTEGRAL";
-            /// <summary>
-            /// This holds the same block name as Box, so choosing either gives the same arrowhead.
-            /// </summary>
-            public static readonly string ArchitecturalTick = "_BOXBLANK";
+            public static readonly string ArchitecturalTick = "_ARCHTICK";
         }
         /// <summary>
         /// Overload that takes only the dimension scale. The other overload also takes the drawing
@@ -47,12 +45,18 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectIdCollection AddStyle(double DimScale)
         {
-            return null;
+            return AddStyle(DimScale, 1);
         }
+        /// <summary>
+        /// Adds to the working drawing a dimension style named after both scales: DimScale sizes
+        /// the dimensions, DwgScale multiplies the measured lengths.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectIdCollection AddStyle(double DimScale, double DwgScale)
         {
-            return null;
+            ObjectIdCollection ids = new ObjectIdCollection();
+            ids.Add(AddDimStyle(HostApplicationServices.WorkingDatabase, "DIM" + DimScale + "_" + DwgScale, DimScale, DimArrowBlock.ClosedFilled, DwgScale));
+            return ids;
         }
         /// <summary>
         /// Extension on Database that creates a dimension style named styleName. ArrowStyle is
@@ -62,7 +66,41 @@ namespace obsaNex
         public static ObjectId AddDimStyle(this Database db,
             string styleName, double scale, string ArrowStyle, double Factor)
         {
-            return default;
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            {
+                // An arrow block the drawing does not hold falls back to the default arrow.
+                BlockTable blocks = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead);
+                ObjectId id = AddRecord(db, db.DimStyleTableId, new DimStyleTableRecord
+                {
+                    Name = styleName,
+                    Dimscale = scale,
+                    Dimlfac = Factor,
+                    Dimblk = blocks.Has(ArrowStyle) ? blocks[ArrowStyle] : ObjectId.Null,
+                    Dimtxsty = db.Textstyle
+                });
+                tr.Commit();
+                return id;
+            }
+        }
+
+        /// <summary>
+        /// Adds record to the symbol table tableId; a record of that name already there is kept.
+        /// </summary>
+        private static ObjectId AddRecord(Database db, ObjectId tableId, SymbolTableRecord record)
+        {
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            {
+                SymbolTable table = (SymbolTable)tr.GetObject(tableId, OpenMode.ForRead);
+                if (table.Has(record.Name))
+                {
+                    return table[record.Name];
+                }
+                table.UpgradeOpen();
+                ObjectId id = table.Add(record);
+                tr.AddNewlyCreatedDBObject(record, true);
+                tr.Commit();
+                return id;
+            }
         }
         #region Layer utility functions ...
 
@@ -72,7 +110,7 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectId AddLayer(this Database db, string layerName)
         {
-            return default;
+            return AddRecord(db, db.LayerTableId, new LayerTableRecord { Name = layerName });
         }
         /// <summary>
         /// The bool result reports whether the colour was applied to the named layer. colorIndex is
@@ -81,7 +119,17 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool SetLayerColor(this Database db, string layerName, short colorIndex)
         {
-            return true;
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            {
+                LayerTable layers = (LayerTable)tr.GetObject(db.LayerTableId, OpenMode.ForRead);
+                if (!layers.Has(layerName))
+                {
+                    return false;
+                }
+                ((LayerTableRecord)tr.GetObject(layers[layerName], OpenMode.ForWrite)).Color = Color.FromColorIndex(ColorMethod.ByAci, colorIndex);
+                tr.Commit();
+                return true;
+            }
         }
         /// <summary>
         /// The bool result reports whether the linetype was applied to the named layer.
@@ -89,7 +137,17 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool SetLayerLinetype(this Database db, string layerName, string linetype)
         {
-            return true;
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            {
+                LayerTable layers = (LayerTable)tr.GetObject(db.LayerTableId, OpenMode.ForRead);
+                if (!layers.Has(layerName))
+                {
+                    return false;
+                }
+                ((LayerTableRecord)tr.GetObject(layers[layerName], OpenMode.ForWrite)).LinetypeObjectId = AddLineType(db, linetype);
+                tr.Commit();
+                return true;
+            }
         }
         #endregion Layer utility functions ...
 
@@ -101,13 +159,26 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void LoadLinetype(this Database db, string lineName)
         {
+            AddLineType(db, lineName);
         }
 
 
+        /// <summary>
+        /// Returns the linetype's id, loading it from acad.lin if the drawing does not hold it yet.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectId AddLineType(this Database db, string typeName)
         {
-            return default;
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            {
+                LinetypeTable linetypes = (LinetypeTable)tr.GetObject(db.LinetypeTableId, OpenMode.ForRead);
+                if (!linetypes.Has(typeName))
+                {
+                    db.LoadLineTypeFile(typeName, "acad.lin");
+                }
+                tr.Commit();
+                return linetypes[typeName];
+            }
         }
         #endregion Linetype utility functions ...
 
@@ -120,12 +191,12 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectId AddTextStyle(this Database db, string styleName, string fontFilename)
         {
-            return default;
+            return AddTextStyle(db, styleName, fontFilename, "");
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectId AddTextStyle(this Database db, string styleName, string fontFilename, string bigFontFilename)
         {
-            return default;
+            return AddRecord(db, db.TextStyleTableId, new TextStyleTableRecord { Name = styleName, FileName = fontFilename, BigFontFileName = bigFontFilename });
         }
         /// <summary>
         /// Extension on a text style's ObjectId that sets the style's size, width factor, oblique
@@ -135,6 +206,19 @@ namespace obsaNex
         public static void SetTextStyleProp(this ObjectId styleId, double textSize, double xscale, double obliquingAngle,
             bool isVertical, bool upsideDown, bool backwards, AnnotativeStates annotative, bool paperOrientation)
         {
+            using (Transaction tr = styleId.Database.TransactionManager.StartTransaction())
+            {
+                TextStyleTableRecord style = (TextStyleTableRecord)tr.GetObject(styleId, OpenMode.ForWrite);
+                style.TextSize = textSize;
+                style.XScale = xscale;
+                style.ObliquingAngle = obliquingAngle;
+                style.IsVertical = isVertical;
+                // Flag bits: 2 = backwards, 4 = upside down.
+                style.FlagBits = (byte)((backwards ? 2 : 0) | (upsideDown ? 4 : 0));
+                style.Annotative = annotative;
+                style.SetPaperOrientation(paperOrientation);
+                tr.Commit();
+            }
         }
         #endregion Text style utility functions ...
     }
