@@ -30,12 +30,16 @@ namespace obsaNex
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public XmlArc(Arc arc)
 		{
+			CenterPoint = new XmlPoint3d(arc.Center);
+			Radius = arc.Radius;
+			StartAngle = arc.StartAngle;
+			EndAngle = arc.EndAngle;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Arc ToCAD()
 		{
-			return null;
+			return new Arc(CenterPoint.ToCAD(), Radius, StartAngle, EndAngle);
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
 using System.Runtime.CompilerServices;
 
 namespace obsaNex
@@ -23,12 +24,14 @@ namespace obsaNex
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public XmlCircle(Circle circle)
 		{
+			CenterPoint = new XmlPoint3d(circle.Center);
+			Radius = circle.Radius;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Circle ToCAD()
 		{
-			return null;
+			return new Circle(CenterPoint.ToCAD(), Vector3d.ZAxis, Radius);
 		}
 	}
 }

@@ -22,12 +22,14 @@ namespace obsaNex
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public XmlLine(Autodesk.AutoCAD.DatabaseServices.Line line)
 		{
+			StartPoint = new XmlPoint3d(line.StartPoint);
+			EndPoint = new XmlPoint3d(line.EndPoint);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Autodesk.AutoCAD.DatabaseServices.Line ToCAD()
 		{
-			return null;
+			return new Autodesk.AutoCAD.DatabaseServices.Line(StartPoint.ToCAD(), EndPoint.ToCAD());
 		}
 	}
 }

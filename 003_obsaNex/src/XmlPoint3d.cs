@@ -22,6 +22,8 @@ namespace obsaNex
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public XmlPoint3d(Autodesk.AutoCAD.Geometry.Point3d Point3d)
 		{
+			X = Point3d.X;
+			Y = Point3d.Y;
 		}
 
 		/// <summary>
@@ -30,7 +32,7 @@ namespace obsaNex
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Autodesk.AutoCAD.Geometry.Point3d ToCAD()
 		{
-			return default(Autodesk.AutoCAD.Geometry.Point3d);
+			return new Autodesk.AutoCAD.Geometry.Point3d(X, Y, 0);
 		}
 	}
 }
