@@ -39,9 +39,9 @@ namespace obsaNex
         public ImageSource CADImage
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set;
         }
 
         /// <summary>
@@ -50,39 +50,39 @@ namespace obsaNex
         public double CADImageWidth
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set;
         }
         public double CADImageHeight
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set;
         }
 
         public double Scale
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set;
         }
 
         public double BitmapWidth
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set;
         }
         public double BitmapHeight
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set;
         }
 
         /// <summary>
@@ -92,42 +92,42 @@ namespace obsaNex
         public double DimScale
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set;
         }
 
         public double DwgScale
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set;
         }
 
         public string DwgName
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set;
         }
 
         public string SheetTitle
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set;
         }
 
         public bool IsCalculated
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
-        }
+            set;
+        } = true;
 
         /// <summary>
         /// Static helper for placing a batch of entities into model space. It does not depend on
@@ -136,6 +136,18 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ToModelSpace(List<Entity> entities)
         {
+            Database db = HostApplicationServices.WorkingDatabase;
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            {
+                BlockTable blocks = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead);
+                BlockTableRecord modelSpace = (BlockTableRecord)tr.GetObject(blocks[BlockTableRecord.ModelSpace], OpenMode.ForWrite);
+                foreach (Entity entity in entities)
+                {
+                    modelSpace.AppendEntity(entity);
+                    tr.AddNewlyCreatedDBObject(entity, true);
+                }
+                tr.Commit();
+            }
         }
 
         /// <summary>
