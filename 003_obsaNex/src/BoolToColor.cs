@@ -25,13 +25,13 @@ namespace obsaNex
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 		{
-			return null;
+			return value is bool b && b ? TrueValue : FalseValue;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
 		{
-			return null;
+			return Equals(value, TrueValue);
 		}
 	}
 }

@@ -16,13 +16,13 @@ namespace obsaNex
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 		{
-			return null;
+			return value is bool b && b ? "满足" : "不满足";
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
 		{
-			return null;
+			return Equals(value, "满足");
 		}
 	}
 }

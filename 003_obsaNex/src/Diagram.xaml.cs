@@ -1,7 +1,10 @@
 #region using Directives ...
 
+using System;
+using System.IO;
 using System.Windows;
 using System.Windows.Input;
+using System.Windows.Media.Imaging;
 using System.Runtime.CompilerServices;
 
 #endregion
@@ -30,7 +33,13 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Diagrams GetInstance()
         {
-            return null;
+            if (_form == null)
+            {
+                // A closed window cannot be shown again: the next call makes a new one.
+                _form = new Diagrams();
+                _form.Closed += (s, e) => _form = null;
+            }
+            return _form;
         }
         /// <summary>
         /// Shows a diagram with the given title and image file path, using the shared window.
@@ -38,6 +47,10 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowInstance(string title, string imagePath)
         {
+            Diagrams form = GetInstance();
+            form.DTitle.Text = title;
+            form.Img.Source = new BitmapImage(new Uri(Path.GetFullPath(imagePath)));
+            form.Show();
         }
         /// <summary>
         /// Clicking anywhere on the window drags it. DragMove requires the left button to be down,
@@ -51,6 +64,7 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         void CloseButton_Click(object b, RoutedEventArgs d)
         {
+            Close();
         }
     }
 }

@@ -23,7 +23,19 @@ namespace obsaNex
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override ValidationResult Validate(object value, CultureInfo cultureInfo)
 		{
-			return null;
+			if (!double.TryParse(System.Convert.ToString(value, cultureInfo), NumberStyles.Float, cultureInfo, out double number))
+			{
+				return new ValidationResult(false, "请输入数字");
+			}
+			if (MinValue.HasValue && (IncludeMinValue ? number < MinValue : number <= MinValue))
+			{
+				return new ValidationResult(false, (IncludeMinValue ? "不应小于" : "应大于") + MinValue);
+			}
+			if (MaxValue.HasValue && (IncludeMaxValue ? number > MaxValue : number >= MaxValue))
+			{
+				return new ValidationResult(false, (IncludeMaxValue ? "不应大于" : "应小于") + MaxValue);
+			}
+			return ValidationResult.ValidResult;
 		}
 	}
 }

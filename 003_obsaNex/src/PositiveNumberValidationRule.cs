@@ -12,7 +12,9 @@ namespace obsaNex
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override ValidationResult Validate(object value, CultureInfo cultureInfo)
 		{
-			return null;
+			return double.TryParse(System.Convert.ToString(value, cultureInfo), NumberStyles.Float, cultureInfo, out double number) && number > 0
+				? ValidationResult.ValidResult
+				: new ValidationResult(false, "请输入正数");
 		}
 	}
 }
