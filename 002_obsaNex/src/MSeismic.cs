@@ -1,5 +1,6 @@
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Linq;
 using System.Xml.Serialization;
 using Autodesk.AutoCAD.Geometry;
 
@@ -17,8 +18,6 @@ namespace obsaNex
 			{
 				return this.chinaSeismicData;
 			}
-			// Setters here raise no PropertyChanged, so changes alone do not refresh bound
-			// controls.
 			set
 			{
 				this.chinaSeismicData = value;
@@ -34,12 +33,14 @@ namespace obsaNex
 			set
 			{
 				this.provinceName = value;
+				this.Cities = this.chinaSeismicData?.Provinces?.FirstOrDefault(p => p.ProvinceName == value)?.Cities;
 			}
 		}
 
 		/// <summary>
-		/// Holds its own reference to a city list, which is not checked against ProvinceName.
+		/// The cities of the province named ProvinceName; not saved, as it follows that name.
 		/// </summary>
+		[XmlIgnore]
 		public ObservableCollection<City> Cities
 		{
 			get
@@ -61,9 +62,14 @@ namespace obsaNex
 			set
 			{
 				this.cityName = value;
+				this.Counties = this.cities?.FirstOrDefault(c => c.CityName == value)?.Counties;
 			}
 		}
 
+		/// <summary>
+		/// The counties of the city named CityName; not saved, as it follows that name.
+		/// </summary>
+		[XmlIgnore]
 		public ObservableCollection<County> Counties
 		{
 			get
@@ -120,7 +126,10 @@ namespace obsaNex
 			}
 		}
 
-		private ChinaSeismicData chinaSeismicData;
+		/// <summary>
+		/// The shipped data, until the settings bring their own.
+		/// </summary>
+		private ChinaSeismicData chinaSeismicData = ChinaSeismicData.Shipped();
 
 		private string provinceName;
 

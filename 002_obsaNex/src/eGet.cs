@@ -1,4 +1,5 @@
 using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
 
 namespace eGet
 {
@@ -16,16 +17,21 @@ namespace eGet
     public static class eBlock
     {
         /// <summary>
-        /// The block of that name in the working drawing.
+        /// The block of that name in the working drawing; ObjectId.Null when it has none.
         /// </summary>
         public static ObjectId LocalBlockNameEvent(string blockName)
         {
-            return ObjectId.Null;
+            Database db = HostApplicationServices.WorkingDatabase;
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            {
+                var blocks = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead);
+                return blocks.Has(blockName) ? blocks[blockName] : ObjectId.Null;
+            }
         }
     }
 
     /// <summary>
-    /// Places the given block at the point.
+    /// Places the given block at the point, in model space of the working drawing.
     /// </summary>
     public class fGetPoint
     {
@@ -39,6 +45,20 @@ namespace eGet
 
         public void befPointForShape100()
         {
+            if (GivenEnt.IsNull)
+            {
+                return;
+            }
+            Database db = HostApplicationServices.WorkingDatabase;
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            {
+                var blocks = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead);
+                var modelSpace = (BlockTableRecord)tr.GetObject(blocks[BlockTableRecord.ModelSpace], OpenMode.ForWrite);
+                var reference = new BlockReference(new Point3d(PointX, PointY, PointZ), GivenEnt);
+                modelSpace.AppendEntity(reference);
+                tr.AddNewlyCreatedDBObject(reference, true);
+                tr.Commit();
+            }
         }
     }
 }
