@@ -1,4 +1,5 @@
 using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -16,6 +17,7 @@ namespace obsaNex {
     /// </summary>
     [XmlIgnore]
     public List<Entity> Entities;
+    protected override List<Entity> DrawingEntities => Entities;
     /// <summary>
     /// 地震影响系数最大值
     /// </summary>
@@ -82,6 +84,7 @@ namespace obsaNex {
     /// 放大后的地震影响系数
     /// </summary>
     public void AlphaUp() {
+      Alpha1 = Math.Round(GetAlpha(5 * Tg) * CA.KKZ, 3);
     }
     /// <summary>
     /// 计算结构自振周期T1所对应的地震影响系数a1
@@ -126,7 +129,11 @@ namespace obsaNex {
     /// 操作
     /// </summary>
     public void Operating() {
-
+      // GB 50011-2010 5.1.5: the curve's shape from the damping ratio; the curved descent ends at 5Tg.
+      Gamma = 0.9 + (0.05 - Zeta) / (0.3 + 6 * Zeta);
+      Eta1 = Math.Max(0, 0.02 + (0.05 - Zeta) / (4 + 32 * Zeta));
+      Eta2 = Math.Max(0.55, 1 + (0.05 - Zeta) / (0.08 + 1.6 * Zeta));
+      Alpha1 = GetAlpha(5 * Tg);
     }
     /// <summary>
     /// 绘图
@@ -134,7 +141,17 @@ namespace obsaNex {
     /// <param name="dpiX"></param>
     /// <param name="dpiY"></param>
     public void Drawing(double dpiX, double dpiY) {
-
+      // 100 units a second along T (0 to 6 s), 1000 units per unit of α; the curve is GetAlpha every 0.05 s.
+      PlineArc(new Point3d(0, 0, 0), new Point3d(600, 0, 0));
+      PlineArc(new Point3d(0, 0, 0), new Point3d(0, 1000 * AlphaMax, 0));
+      double t1 = T1;
+      var points = new List<Point3d>();
+      for(int i = 0; i <= 120; i++) {
+        T1 = i * 0.05;
+        points.Add(new Point3d(100 * T1, 1000 * GetAlpha(5 * Tg), 0));
+      }
+      T1 = t1;
+      Plines(points).ColorIndex = ColorIndex;
     }
   }
   /// <summary>

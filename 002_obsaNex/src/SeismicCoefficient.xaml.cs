@@ -38,26 +38,72 @@ namespace obsaNex
             Grid0.Children.Add(new ChinaGrid.AlphaChinaGrid());
             M.Thumb0 = Thumb0;
         }
+        /// <summary>
+        /// Works the whole coefficient out again and redraws it.
+        /// </summary>
         void AllSeismicCoefficient()
         {
+            M.Read();
         }
+        /// <summary>
+        /// Turns the diagram by the thumb's rotation.
+        /// </summary>
         void AlphaUpRotate()
         {
+            ImageEffect.RenderTransform = RotateTransforms;
         }
+        /// <summary>
+        /// Shows the amplified coefficient.
+        /// </summary>
         void AlphaUp()
         {
+            M.AlphaUp();
         }
+        /// <summary>
+        /// Moves the grid's ChinaGrid overlay to that cell.
+        /// </summary>
         void MovePosition(int row, int column, Grid grid)
         {
+            foreach (var overlay in grid.Children.OfType<ChinaGrid.AlphaChinaGrid>())
+            {
+                Grid.SetRow(overlay, row);
+                Grid.SetColumn(overlay, column);
+            }
         }
+        /// <summary>
+        /// Moves the grid's thumb canvas to that cell.
+        /// </summary>
         void MovePosKomb(int row, int column, Grid grid)
         {
+            foreach (var canvas in grid.Children.OfType<Canvas>())
+            {
+                Grid.SetRow(canvas, row);
+                Grid.SetColumn(canvas, column);
+            }
         }
+        /// <summary>
+        /// Lists the curve's figures after the fixed children of GridForPaths; zqrDepth is the last
+        /// fixed child, so Mode_Checked removes them again.
+        /// </summary>
         void ChangeAcconfines()
         {
+            foreach (var old in acconfine)
+                GridForPaths.Children.Remove(old);
+            acconfine.Clear();
+            zqrDepth = GridForPaths.Children.Count - 1;
+            foreach (var text in new[] { "γ = " + M.Gamma, "η1 = " + M.Eta1, "η2 = " + M.Eta2, "α1 = " + M.Alpha1 })
+            {
+                var line = new TextBlock { Text = text };
+                acconfine.Add(line);
+                GridForPaths.Children.Add(line);
+            }
         }
+        /// <summary>
+        /// Scales the diagram.
+        /// </summary>
         void DoT(double scale)
         {
+            ImageEffect.LayoutTransform = new ScaleTransform(scale, scale);
         }
         private void Height_TextChanged(object sender, TextChangedEventArgs e)
         {
