@@ -18,5 +18,10 @@ namespace obsaNex {
     public string Tmin { get; set; }
     public string Tmax { get; set; }
     public string Partition { get; set; }
+    /// <summary>
+    /// The city as one entry for Compute.RecallMessage: 0 province index, 1 province, 2 city,
+    /// 3 altitude, 4 Tmin, 5 Tmax, 6 city index, 10 partition, 11 to 13 w10 to w100, 14 to 16 s10 to s100.
+    /// </summary>
+    public string Record { get; set; }
   }
 }

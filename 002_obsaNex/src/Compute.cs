@@ -1,4 +1,7 @@
+using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
@@ -20,33 +23,39 @@ namespace obsaNex
         /// </summary>
         public static List<string> RecallMessage(string message)
         {
-            return null;
+            return message?.Split(',').ToList();
         }
 
         /// <summary>
-        /// The height below which the wind pressure height factor stays constant.
+        /// The height below which the wind pressure height factor stays constant (GB 50009-2012
+        /// 8.2.1: 5, 10, 15 and 30 m for terrain categories A to D), kept within min and max.
         /// </summary>
         public static double MultiMinMaxZ(double min, double max, string terrainCategory)
         {
-            return 0;
+            double z = new[] { 5.0, 10, 15, 30 }["ABCD".IndexOf(terrainCategory)];
+            return Math.Min(Math.Max(z, min), max);
         }
     }
 
     public static class fLib
     {
         /// <summary>
-        /// The cities chosen in the wind panel.
+        /// The cities chosen in the wind panel: the Wind view hands on its list's selected items.
         /// </summary>
-        public static List<CityWind> Selections = new List<CityWind>();
+        public static IList Selections = new List<CityWind>();
     }
 
     public static class eSaveMSHEETS
     {
         /// <summary>
-        /// Writes the terrain factor sheet.
+        /// Writes the terrain factor sheet: the model's diagram and footnote, into model space.
         /// </summary>
         public static Task SaveTFactor(object sender, RoutedEventArgs e)
         {
+            MTerrainFactor model = MainWindow.Model.MTerrainFactor;
+            model.Read();
+            model.WordOut();
+            BaseModel.ToModelSpace(model.Entities);
             return Task.CompletedTask;
         }
     }

@@ -13,6 +13,13 @@ namespace obsaNex
     [AddINotifyPropertyChangedInterface]
     public class MWind
     {
+        /// <summary>
+        /// A new section starts from the first city of the table; saved settings then overwrite it.
+        /// </summary>
+        public MWind()
+        {
+            Operating();
+        }
         #region 界面
         [XmlIgnore]
         public ChinaWindData ChinaWindData { get; set; }
@@ -121,17 +128,17 @@ namespace obsaNex
         public void Operating()
         {
             this.ChinaWindData = new ChinaWindData();
-            // Column order in Data rows is W10, W50, W100, Tmin, Tmax, S10, S50, S100, Partition,
-            // starting at index 1.
-            this.W10 = this.ChinaWindData.Data[0][1].ToString();
-            this.W50 = this.ChinaWindData.Data[0][2].ToString();
-            this.W100 = this.ChinaWindData.Data[0][3].ToString();
-            this.Tmin = this.ChinaWindData.Data[0][4].ToString();
-            this.Tmax = this.ChinaWindData.Data[0][5].ToString();
-            this.S10 = this.ChinaWindData.Data[0][6].ToString();
-            this.S50 = this.ChinaWindData.Data[0][7].ToString();
-            this.S100 = this.ChinaWindData.Data[0][8].ToString();
-            this.Partition = this.ChinaWindData.Data[0][9].ToString();
+            // Data[0][0] is the first city of the first province. Column order in its row is W10,
+            // W50, W100, Tmin, Tmax, S10, S50, S100, Partition, starting at index 1.
+            this.W10 = this.ChinaWindData.Data[0][0][1].ToString();
+            this.W50 = this.ChinaWindData.Data[0][0][2].ToString();
+            this.W100 = this.ChinaWindData.Data[0][0][3].ToString();
+            this.Tmin = this.ChinaWindData.Data[0][0][4].ToString();
+            this.Tmax = this.ChinaWindData.Data[0][0][5].ToString();
+            this.S10 = this.ChinaWindData.Data[0][0][6].ToString();
+            this.S50 = this.ChinaWindData.Data[0][0][7].ToString();
+            this.S100 = this.ChinaWindData.Data[0][0][8].ToString();
+            this.Partition = this.ChinaWindData.Data[0][0][9].ToString();
             this.Height = "5";
         }
     }

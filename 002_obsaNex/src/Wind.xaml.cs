@@ -14,6 +14,7 @@ namespace obsaNex
         public Wind()
         {
             InitializeComponent();
+            fLib.Selections = CitiesListBox.SelectedItems;
         }
         private void GridForPaths_MouseDown(object sender, MouseButtonEventArgs e)
         {
@@ -51,14 +52,14 @@ namespace obsaNex
         private void Cities_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             if (fLib.Selections.Count == 0 | Wind.M.ChinaWindData == null) return;
-            if (CitiesListBox.Items.Count > 1)
+            if (CitiesListBox.SelectedIndex >= 0)
             {
-                var item = CitiesListBox.Items[1] as ListBoxItem;
-                if (item != null)
+                // The list shows the chosen province's cities; the chosen one's Record is read.
+                var city = CitiesListBox.SelectedItem as CityWind;
+                if (city != null)
                 {
-                    // Tag is read without a null check. The indexes used below must all exist, up
-                    // to 16.
-                    var text = item.Tag.ToString();
+                    // The indexes used below must all exist, up to 16.
+                    var text = city.Record;
                     var jlist = Compute.RecallMessage(text);
                     Wind.M.ProvinceName = jlist[1].ToString();
                     Wind.M.CityName = jlist[2].ToString();
@@ -74,6 +75,7 @@ namespace obsaNex
                     // R = (Height/10)/3, clamped to [1, 1.5]. Example: Height 60 gives 2, which is
                     // capped at 1.5. Any height of 30 or below gives 1.
                     Wind.M.R = Math.Round(Math.Min(Math.Max((double.Parse(Wind.M.Height) / 10) / 3.0, 1.0), 1.5), 4);
+                    Wind.M.E34();
                 }
             }
         }
