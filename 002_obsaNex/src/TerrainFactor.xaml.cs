@@ -24,12 +24,14 @@ namespace obsaNex
         /// </summary>
         void FXh(double scale)
         {
+            Image0.LayoutTransform = new ScaleTransform(scale, scale);
         }
         /// <summary>
         /// Turns the diagram by the model's rotation.
         /// </summary>
         void MS()
         {
+            Image0.RenderTransform = M.RotateTransforms;
         }
         private void Input_TextChanged(object sender, TextChangedEventArgs e)
         {
