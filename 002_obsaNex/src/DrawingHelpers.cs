@@ -181,7 +181,7 @@ namespace obsaNex
     }
 
     /// <summary>
-    /// Writes an eWord as one MText line whose width fits its longest line.
+    /// An eWord laid out as one line; GetLength gives the width of its longest line.
     /// </summary>
     public class MTextAlwaysOneLine
     {
