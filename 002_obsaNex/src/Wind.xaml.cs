@@ -15,6 +15,7 @@ namespace obsaNex
         {
             InitializeComponent();
             fLib.Selections = CitiesListBox.SelectedItems;
+            Compute._zb = CombinationList;
         }
         private void GridForPaths_MouseDown(object sender, MouseButtonEventArgs e)
         {
