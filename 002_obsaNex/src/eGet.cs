@@ -1,5 +1,7 @@
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
+using obsaNex;
+using System.Collections.Generic;
 
 namespace eGet
 {
@@ -49,16 +51,7 @@ namespace eGet
             {
                 return;
             }
-            Database db = HostApplicationServices.WorkingDatabase;
-            using (Transaction tr = db.TransactionManager.StartTransaction())
-            {
-                var blocks = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead);
-                var modelSpace = (BlockTableRecord)tr.GetObject(blocks[BlockTableRecord.ModelSpace], OpenMode.ForWrite);
-                var reference = new BlockReference(new Point3d(PointX, PointY, PointZ), GivenEnt);
-                modelSpace.AppendEntity(reference);
-                tr.AddNewlyCreatedDBObject(reference, true);
-                tr.Commit();
-            }
+            BaseModel.ToModelSpace(new List<Entity> { new BlockReference(new Point3d(PointX, PointY, PointZ), GivenEnt) });
         }
     }
 }
