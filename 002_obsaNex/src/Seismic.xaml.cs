@@ -51,10 +51,10 @@ namespace obsaNex
             if (GridForPaths.Children.Count < MSeismic.GetInstance().Checked.NotNull(10)) return;
             StackPanel bb;
             // All panels are collapsed first, so that only the selected one is left visible
-            // afterwards.
+            // afterwards; the RadioButton among them is not a panel and stays.
             for (int i = 0; i < GridForPaths.Children.Count; i++)
             {
-                (bb = (GridForPaths.Children[i] as StackPanel)).Visibility = Visibility.Collapsed; ;
+                if ((bb = GridForPaths.Children[i] as StackPanel) != null) bb.Visibility = Visibility.Collapsed;
             }
             bb = (GridForPaths.Children[MSeismic.GetInstance().Checked.NotNull(10)] as StackPanel);
             bb.Visibility = Visibility.Visible;

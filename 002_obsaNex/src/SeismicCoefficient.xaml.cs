@@ -126,20 +126,22 @@ namespace obsaNex
         }
         private void Mode_Checked(object sender, RoutedEventArgs e)
         {
+            // The mode chosen is the checked button's Tag.
+            MSeismic.GetInstance().Checked = Convert.ToInt32((sender as FrameworkElement).Tag);
             ChinaGrid.AlphaChinaGrid g = (Grid0.Children.OfType<ChinaGrid.AlphaChinaGrid>().FirstOrDefault());
             g.Visibility = Visibility.Hidden;
             if (MSeismic.GetInstance().Checked == 10)
             {
                 CanvasChecked = Canvas0;
                 Thumb0.Visibility = Visibility.Visible;
-                this.Thumb0.Style = Application.Current.Resources["ThumbStyle"] as Style;
+                this.Thumb0.Style = TryFindResource("ThumbStyle") as Style;
                 AllSeismicCoefficient();
             }
             else
             {
                 CanvasChecked = null;
                 Thumb0.Visibility = Visibility.Hidden;
-                this.Thumb0.Style = Application.Current.Resources["PothumbStyle"] as Style;
+                this.Thumb0.Style = TryFindResource("PothumbStyle") as Style;
             }
             // The first call only counts itself, because nothing has been added yet. Later calls
             // remove the previously added acconfine children, working from the highest index down.
