@@ -110,11 +110,16 @@ namespace obsaNex
         }
 
         /// <summary>
-        /// Width of a text: a character outside ASCII counts whole, an ASCII one half.
+        /// Width of a text in characters: one outside ASCII counts whole, an ASCII one half.
         /// </summary>
+        public static double Units(string text)
+        {
+            return text.Sum(c => c < 128 ? 0.5 : 1.0);
+        }
+
         public static double Of(string text, double height, eTextStyleType style)
         {
-            return text.Sum(c => c < 128 ? 0.5 : 1.0) * height * Factor(style);
+            return Units(text) * height * Factor(style);
         }
     }
 
@@ -208,7 +213,7 @@ namespace obsaNex
         public double GetLength()
         {
             double charWidth = word.Value?.Width ?? word.XSize;
-            return word.Lines.Max(l => l.Sum(c => c < 128 ? 0.5 : 1.0)) * charWidth;
+            return word.Lines.Max(TextWidth.Units) * charWidth;
         }
     }
 
