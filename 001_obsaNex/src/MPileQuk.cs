@@ -194,8 +194,10 @@ namespace obsaNex
             HasQpkError = Qpk == null;
             Qsk = Qsk_PileLen.Sum() / length;
             Tsk = uplift / length;
-            // Concrete.Gamma is in kN/m^3 (as Bar.Gamma 78.5 is 7.85 t/m^3), so /10 gives t.
-            Gp = Concrete.Gamma / 10 * ap * (Pile.TopElv - Pile.BottomElv);
+            // Concrete.Gamma is in kN/m^3 (as Bar.Gamma 78.5 is 7.85 t/m^3), so /10 gives t; below
+            // WaterElv the pile weighs its buoyant unit weight Gamma - 10 (JGJ 94-2008 5.4.5).
+            double submerged = Math.Max(0, Math.Min(Pile.TopElv, WaterElv) - Pile.BottomElv);
+            Gp = (Concrete.Gamma * (Pile.TopElv - Pile.BottomElv) - 10 * submerged) / 10 * ap;
             // JGJ 94: Rpd = Quk/2, Tpd = Tuk/2 + Gp; a tip without qpk adds no tip resistance.
             Rpd = (u * Qsk_PileLen.Sum() + (Qpk ?? 0) * ap) / 2;
             Tpd = u * uplift / 2 + Gp;

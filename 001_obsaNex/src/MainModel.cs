@@ -9,9 +9,9 @@ namespace obsaNex
     public partial class MainModel : INotifyPropertyChanged
     {
         /// <summary>
-        /// This is a public field, so XmlSerializer saves it with the model. The constructor (002
-        /// MainModel.cs) creates it with the other sub-models.
+        /// A public property, so XmlSerializer saves it with the model and the pile tab binds to
+        /// it. The constructor (002 MainModel.cs) creates it with the other sub-models.
         /// </summary>
-        public MPileQuk MPileQuk;
+        public MPileQuk MPileQuk { get; set; }
     }
 }

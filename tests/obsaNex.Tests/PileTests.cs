@@ -20,18 +20,20 @@ namespace obsaNex.Tests
             Pile = new Pile { TopElv = -1, BottomElv = pileBottom, Diameter = 0.6, SideLength = 0.5 },
         };
 
+        // Water above the pile top (0) leaves all 14 m submerged; at -5 only the 10 m below it.
         [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public void OperatingGivesTheBearingOfThePileFromTheLayersItCrosses(bool circle)
+        [InlineData(true, 0, 14)]
+        [InlineData(false, -5, 10)]
+        public void OperatingGivesTheBearingOfThePileFromTheLayersItCrosses(bool circle, double water, double submerged)
         {
             var m = Borehole(-15);
+            m.WaterElv = water;
             m.Pile.IsCircle = circle; // IsRec stays true: IsCircle wins when both are set
             m.Operating();
 
             // li: 4 m in layer 1 (-1 to -5), 10 m in layer 2 (-5 to -15)
             double u = circle ? Math.PI * 0.6 : 4 * 0.5, ap = circle ? Math.PI * 0.6 * 0.6 / 4 : 0.5 * 0.5;
-            double gp = 20.0 / 10 * ap * 14;
+            double gp = (20.0 * (14 - submerged) + 10.0 * submerged) / 10 * ap;
             Assert.Equal(m.Soils, m.Soils_PileAcross);
             Assert.Equal(new[] { 4.0 * 4, 6.0 * 10 }, m.Qsk_PileLen);
             Assert.Equal((4.0 * 4 + 6 * 10) / 14, m.Qsk.Value, 9);
