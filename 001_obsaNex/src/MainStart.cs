@@ -29,13 +29,15 @@ namespace obsaNex
 
         /// <summary>
         /// Builds the one window on first use (settings, licence state, save on close), then shows it.
+        /// The licence is checked first, so a check that throws leaves no window behind.
         /// </summary>
         private void Start()
         {
             if (MainStart.MainWindow == null)
             {
+                bool isVerification = KeyForApp.RegistrationVerification(eRcAppliction.ApplictionName, eRcAppliction.ProductKey);
                 LoadSetup();
-                MainWindow.Model.IsVerification = KeyForApp.RegistrationVerification(eRcAppliction.ApplictionName, eRcAppliction.ProductKey);
+                MainWindow.Model.IsVerification = isVerification;
                 MainStart.MainWindow.Closed += OnMainWindowClosed;
             }
             Autodesk.AutoCAD.ApplicationServices.Application.ShowModelessWindow(MainStart.MainWindow);

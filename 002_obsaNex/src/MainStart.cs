@@ -61,14 +61,15 @@ namespace obsaNex
 			{
 				try
 				{
-					var streamReader = new StreamReader(UserPath);
-					MainWindow.Model = (MainModel)xmlSerializer.Deserialize(streamReader);
-					streamReader.Close();
+					using (var streamReader = new StreamReader(UserPath))
+					{
+						MainWindow.Model = (MainModel)xmlSerializer.Deserialize(streamReader);
+					}
 				}
 				catch
 				{
 					// Any read or parse failure falls back to defaults and tells the user the data
-					// was reset. The reader is not closed on this path.
+					// was reset.
 					MainWindow.Model = new MainModel();
 					MessageBox.Show("程序数据遭到损坏，已自动恢复为初始状态!");
 				}

@@ -3,7 +3,7 @@
 using System.Windows;
 using System.Windows.Input;
 using System.Runtime.CompilerServices;
-using Quick3.ReinforcedConcrete;
+using obsaNex.Properties;
 
 #endregion
 
@@ -35,13 +35,14 @@ namespace obsaNex
         }
         /// <summary>
         /// Handler for the Register button, which is wired up in About.xaml. The hardware serial
-        /// box is read-only, so only the license code box takes user input.
+        /// box is read-only, so only the license code box takes user input. The code goes to the
+        /// licence server of the settings, which alone grants the registration.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         void RegisterButton_Click(object b, RoutedEventArgs d)
         {
-            KeyForApp.CreatingRegistryKey(LicenseCodeFromUser_tb.Text, eRcAppliction.ApplictionName, eRcAppliction.ProductKey);
-            MainWindow.Model.IsVerification = KeyForApp.RegistrationVerification(eRcAppliction.ApplictionName, eRcAppliction.ProductKey);
+            SocketClient.NewVer = LicenseCodeFromUser_tb.Text;
+            SocketClient.Link(Settings.Default.LicenceServerAddress, Settings.Default.LicenceServerPort);
         }
     }
 }

@@ -43,6 +43,7 @@ namespace obsaNex
                 {
                     KeyForApp.CreatingRegistryKey(SocketClient.NewVer, eRcAppliction.ApplictionName,
                      eRcAppliction.ProductKey);
+                    MainWindow.Model.IsVerification = KeyForApp.RegistrationVerification(eRcAppliction.ApplictionName, eRcAppliction.ProductKey);
                 }
                 gurgleClient.Close();
             }

@@ -31,5 +31,30 @@ namespace obsaNex.Properties
                 this["IsValid"] = value;
             }
         }
+
+        /// <summary>
+        /// The licence server that About registers through: this machine unless set otherwise.
+        /// </summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
+        public string LicenceServerAddress {
+            get {
+                return ((string)(this["LicenceServerAddress"]));
+            }
+            set {
+                this["LicenceServerAddress"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("8086")]
+        public int LicenceServerPort {
+            get {
+                return ((int)(this["LicenceServerPort"]));
+            }
+            set {
+                this["LicenceServerPort"] = value;
+            }
+        }
     }
 }
