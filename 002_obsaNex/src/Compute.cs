@@ -5,6 +5,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
 
 namespace obsaNex
 {
@@ -54,9 +56,28 @@ namespace obsaNex
         {
             MTerrainFactor model = MainWindow.Model.MTerrainFactor;
             model.Read();
-            model.WordOut();
-            BaseModel.ToModelSpace(model.Entities);
+            SaveTFactor(model);
             return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// Adds the footnote to the drawn model, places it by the entries that WordOut queues
+        /// (moved by X, Y, given the colour), empties the queue and writes all into model space.
+        /// </summary>
+        public static void SaveTFactor(MTerrainFactor model)
+        {
+            int drawn = model.Entities.Count;
+            model.WordOut();
+            foreach (CoorItem item in InterfMW.TransCoorList)
+            {
+                foreach (Entity footnote in model.Entities.Skip(drawn))
+                {
+                    footnote.TransformBy(Matrix3d.Displacement(new Vector3d(item.X, item.Y, 0)));
+                    footnote.ColorIndex = item.Color;
+                }
+            }
+            InterfMW.TransCoorList.Clear();
+            BaseModel.ToModelSpace(model.Entities);
         }
     }
 }

@@ -20,7 +20,7 @@ namespace obsaNex {
     public bool IsPeak { get; set; } = true;
     public bool IsBrae { get; set; } = true;
     /// <summary>
-    /// 地震影响系数的增大系数 λ（乘以地震影响系数最大值）
+    /// 地震影响系数：地震影响系数最大值 αmax 乘以增大系数 λ
     /// </summary>
     public double Alpha { get; set; }
     /// <summary>
@@ -75,22 +75,26 @@ namespace obsaNex {
       MainWindow.Model.MTerrainFactor.Read();
     }
     /// <summary>
-    /// 操作
+    /// 操作：αmax 取地震影响系数模型的最大值
     /// </summary>
     public void Operating() {
+      Operating(MainWindow.Model.MSeismicCoefficient.AlphaMax);
+    }
+    public void Operating(double alphaMax) {
       // GB 50011-2010 4.1.8: λ = 1 + ξα. α = 0.1 per class of the relative height (non-rock: 5, 15,
       // 25 m) plus 0.1 per class of the side slope (0.3, 0.6, 1.0); ξ = 1.0, 0.6, 0.3 for L1/H below
       // 2.5, below 5, beyond. A peak of height H and side slope K: EtaB is α in the share Z/H of the
       // site's height (all of it from Z = H). A cliff of height 2L (L is half of it) over the run D2:
-      // EtaLx = ξα with L1 = Lx. Alpha comes out as the increase factor λ, which multiplies αmax.
+      // EtaLx = ξα with L1 = Lx. Each branch starts Alpha from αmax, so Alpha = αmax · λ on every run.
       // The peak branch wins whenever IsPeak is set. Both flags default to true, so the cliff
       // branch runs only after IsPeak is cleared.
       if(IsPeak) {
-        Alpha = 1;//地震影响系数
+        Alpha = alphaMax;//地震影响系数
         EtaB = TopIncrease(H, K) * (Z >= H ? 1 : Z / H);//地形影响修正系数
+        // Alpha is scaled by (1 + EtaB); for example, Alpha 0.08 and EtaB 0.3 give 0.104.
         Alpha *= 1 + EtaB;
       } else if(IsBrae) {
-        Alpha = 1;
+        Alpha = alphaMax;
         EtaLx = (Lx < 5 * L ? 1.0 : Lx < 10 * L ? 0.6 : 0.3) * TopIncrease(2 * L, 2 * L / D2);//沿悬崖或山峰边水平悬挑距离处的地形影响修正系数
         // The cliff case scales Alpha the same way, by (1 + EtaLx).
         Alpha *= 1 + EtaLx;

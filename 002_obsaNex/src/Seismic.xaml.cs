@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using Autodesk.AutoCAD.EditorInput;
 using eGet;
 using AlphaChinaGrid;
 namespace obsaNex
@@ -32,8 +33,12 @@ namespace obsaNex
                 s.IsChecked = false;
             }
         }
+        /// <summary>
+        /// Acts only when a county was chosen, not when the list is cleared or replaced.
+        /// </summary>
         private void Selection_Changed(object sender, SelectionChangedEventArgs e)
         {
+            if (e.AddedItems.Count == 0) return;
             var path = eBlock.LocalBlockNameEvent(MSeismic.GetInstance().PgEBlockName);
             var pgPoint = MSeismic.GetInstance().PgBasePoint;
             // FirstOrDefault returns null when the grid holds no AlphaChinaGrid, and the next line
@@ -65,7 +70,14 @@ namespace obsaNex
                 PointZ = pgPoint.Z,
                 GivenEnt = path
             };
-            fGetPoints.befPointForShape100();
+            if (path.IsNull) return;
+            // A prompt from the modeless window runs inside the window's user interaction.
+            Editor editor = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Editor;
+            using (EditorUserInteraction interaction = editor.StartUserInteraction(Window.GetWindow(this)))
+            {
+                fGetPoints.befPointForShape100();
+                interaction.End();
+            }
         }
     }
 }

@@ -1,4 +1,6 @@
+using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using obsaNex;
 using System.Collections.Generic;
@@ -19,10 +21,15 @@ namespace eGet
     public static class eBlock
     {
         /// <summary>
-        /// The block of that name in the working drawing; ObjectId.Null when it has none.
+        /// The block of that name in the working drawing; ObjectId.Null when it has none or no
+        /// name is given.
         /// </summary>
         public static ObjectId LocalBlockNameEvent(string blockName)
         {
+            if (string.IsNullOrEmpty(blockName))
+            {
+                return ObjectId.Null;
+            }
             Database db = HostApplicationServices.WorkingDatabase;
             using (Transaction tr = db.TransactionManager.StartTransaction())
             {
@@ -33,7 +40,8 @@ namespace eGet
     }
 
     /// <summary>
-    /// Places the given block at the point, in model space of the working drawing.
+    /// Asks the user for an insertion point, with PointX, PointY, PointZ as the base point of the
+    /// pick, and places the given block there, in model space of the working drawing.
     /// </summary>
     public class fGetPoint
     {
@@ -45,13 +53,25 @@ namespace eGet
 
         public ObjectId GivenEnt { get; set; }
 
+        /// <summary>
+        /// A cancelled pick places nothing.
+        /// </summary>
         public void befPointForShape100()
         {
             if (GivenEnt.IsNull)
             {
                 return;
             }
-            BaseModel.ToModelSpace(new List<Entity> { new BlockReference(new Point3d(PointX, PointY, PointZ), GivenEnt) });
+            Editor editor = Application.DocumentManager.MdiActiveDocument.Editor;
+            var options = new PromptPointOptions("\n插入点: ") { BasePoint = new Point3d(PointX, PointY, PointZ), UseBasePoint = true };
+            PromptPointResult result = editor.GetPoint(options);
+            if (result.Status != PromptStatus.OK)
+            {
+                return;
+            }
+            // The pick is in the user coordinate system; the block goes in at its world point.
+            Point3d position = result.Value.TransformBy(editor.CurrentUserCoordinateSystem);
+            BaseModel.ToModelSpace(new List<Entity> { new BlockReference(position, GivenEnt) });
         }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for AutoCAD's .NET API (Autodesk.AutoCAD.EditorInput): a plain replacement so obsaNex builds and runs without AutoCAD.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Autodesk.AutoCAD.ApplicationServices;
@@ -67,6 +68,42 @@ namespace Autodesk.AutoCAD.EditorInput
         public SelectionSet Value { get; }
     }
 
+    public class PromptPointOptions
+    {
+        public PromptPointOptions(string message)
+        {
+            Message = message;
+        }
+
+        public string Message { get; }
+        public Point3d BasePoint { get; set; }
+        public bool UseBasePoint { get; set; }
+    }
+
+    public class PromptPointResult
+    {
+        internal PromptPointResult(PromptStatus status, Point3d value)
+        {
+            Status = status;
+            Value = value;
+        }
+
+        public PromptStatus Status { get; }
+        public Point3d Value { get; }
+    }
+
+    // A prompt from a modeless window runs inside one of these; there is no window to hide here.
+    public sealed class EditorUserInteraction : IDisposable
+    {
+        public void End()
+        {
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
     public class Editor
     {
         internal Editor(Document document)
@@ -76,6 +113,15 @@ namespace Autodesk.AutoCAD.EditorInput
 
         public Document Document { get; }
         public Matrix3d CurrentUserCoordinateSystem { get; set; } = Matrix3d.Identity;
+
+        // Stands in for the user's picks: the points queued beforehand, in order; a cancelled pick when none is left.
+        public Queue<Point3d> PointsToPick { get; } = new Queue<Point3d>();
+
+        public PromptPointResult GetPoint(PromptPointOptions options) => PointsToPick.Count > 0
+            ? new PromptPointResult(PromptStatus.OK, PointsToPick.Dequeue())
+            : new PromptPointResult(PromptStatus.Cancel, Point3d.Origin);
+
+        public EditorUserInteraction StartUserInteraction(System.Windows.Window window) => new EditorUserInteraction();
 
         public void WriteMessage(string message) => Console.Write(message);
         public void WriteMessage(string format, params object[] args) => Console.Write(format, args);

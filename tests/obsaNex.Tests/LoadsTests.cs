@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using eGet;
@@ -25,8 +26,15 @@ namespace obsaNex.Tests
             Assert.Contains("Counties", changed);
         }
 
+        private static IEnumerable<DBObject> ModelSpace()
+        {
+            Database db = HostApplicationServices.WorkingDatabase;
+            var modelSpace = (BlockTableRecord)((BlockTable)db.BlockTableId.GetObject(OpenMode.ForRead))[BlockTableRecord.ModelSpace].GetObject(OpenMode.ForRead);
+            return modelSpace.Select(id => id.GetObject(OpenMode.ForRead)).ToList();
+        }
+
         [Fact]
-        public void ChosenBlockIsPlacedAtTheBasePoint()
+        public void TheChosenBlockGoesToThePickedPointAndACancelledPickPlacesNothing()
         {
             Database db = HostApplicationServices.WorkingDatabase;
             using (Transaction tr = db.TransactionManager.StartTransaction())
@@ -34,11 +42,17 @@ namespace obsaNex.Tests
                 ((BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForWrite)).Add(new BlockTableRecord { Name = "LoadsTestsMark" });
                 tr.Commit();
             }
+            var picks = Application.DocumentManager.MdiActiveDocument.Editor.PointsToPick;
+            picks.Enqueue(new Point3d(3, 4, 0));
 
-            new fGetPoint { PointX = 3, PointY = 4, PointZ = 0, GivenEnt = eBlock.LocalBlockNameEvent("LoadsTestsMark") }.befPointForShape100();
+            // No block chosen: nothing asked, nothing placed; then the pick, then a cancelled one.
+            new fGetPoint { GivenEnt = eBlock.LocalBlockNameEvent("") }.befPointForShape100();
+            Assert.Single(picks);
+            var county = new fGetPoint { PointX = 1, PointY = 1, GivenEnt = eBlock.LocalBlockNameEvent("LoadsTestsMark") };
+            county.befPointForShape100();
+            county.befPointForShape100();
 
-            var modelSpace = (BlockTableRecord)((BlockTable)db.BlockTableId.GetObject(OpenMode.ForRead))[BlockTableRecord.ModelSpace].GetObject(OpenMode.ForRead);
-            BlockReference placed = modelSpace.Select(id => id.GetObject(OpenMode.ForRead)).OfType<BlockReference>().Single(r => r.Name == "LoadsTestsMark");
+            BlockReference placed = ModelSpace().OfType<BlockReference>().Single(r => r.Name == "LoadsTestsMark");
             Assert.Equal(new Point3d(3, 4, 0), placed.Position);
             Assert.True(eBlock.LocalBlockNameEvent("NoSuchBlock").IsNull);
         }
@@ -110,18 +124,36 @@ namespace obsaNex.Tests
         }
 
         [Theory]
-        [InlineData(true, 20, 20, 0.3, 1.3)]
-        [InlineData(true, 20, 10, 0.15, 1.15)]
-        [InlineData(false, 0, 0, 0.24, 1.24)]
-        public void TerrainFactorScalesByTheIncreaseOfPeakOrCliff(bool isPeak, double h, double z, double eta, double alpha)
+        [InlineData(true, 20, 20, 0.3, 0.104)]
+        [InlineData(true, 20, 10, 0.15, 0.092)]
+        [InlineData(false, 0, 0, 0.24, 0.0992)]
+        public void TerrainFactorScalesAlphaMaxByTheIncreaseOfPeakOrCliff(bool isPeak, double h, double z, double eta, double alpha)
         {
             var model = new MTerrainFactor { IsPeak = isPeak, K = 0.5, H = h, Z = z, D2 = 25, Lx = 60, L = 10 };
 
-            model.Operating();
-            model.Operating();
+            model.Operating(0.08);
+            model.Operating(0.08);
 
             Assert.Equal(eta, isPeak ? model.EtaB : model.EtaLx, 6);
             Assert.Equal(alpha, model.Alpha, 6);
+        }
+
+        [Fact]
+        public void SheetOutPlacesTheFootnoteBelowTheDiagramOnEachRun()
+        {
+            var model = new MTerrainFactor { K = 0.5, H = 20, Z = 20 };
+            for (int run = 0; run < 2; run++)
+            {
+                model.Entities = new List<Entity>();
+                model.Operating(0.08);
+                model.Drawing(96, 96);
+                eSaveMSHEETS.SaveTFactor(model);
+            }
+
+            var footnotes = ModelSpace().OfType<DBText>().Where(t => t.TextString.StartsWith("脚注①")).ToList();
+            Assert.Equal(2, footnotes.Count);
+            Assert.All(footnotes, t => Assert.Equal((new Point3d(0, -13.125, 0), 3), (t.Position, t.ColorIndex)));
+            Assert.Empty(InterfMW.TransCoorList);
         }
 
         [Fact]
