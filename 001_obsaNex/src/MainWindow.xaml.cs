@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Media;
 
 namespace obsaNex
 {
@@ -23,6 +24,13 @@ namespace obsaNex
             // Keys are handled at window level, so shortcuts fire whichever child control has
             // focus.
             base.KeyDown += MainWindow_KeyDown;
+            // The screen's DPI, which the models' drawings and pictures are made at.
+            Loaded += (sender, e) =>
+            {
+                DpiScale dpi = VisualTreeHelper.GetDpi(this);
+                Model.DPIX = dpi.PixelsPerInchX;
+                Model.DPIY = dpi.PixelsPerInchY;
+            };
             // Fixed start size set after InitializeComponent overrides any size given in the XAML.
             Width = 880;
             Height = 580;

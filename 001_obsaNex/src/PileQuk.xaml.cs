@@ -33,6 +33,7 @@ namespace obsaNex
             if (Operated())
             {
                 M.Drawing(MainWindow.Model.DPIX, MainWindow.Model.DPIY);
+                M.DrawCADImage(MainWindow.Model.DPIX, MainWindow.Model.DPIY);
             }
         }
         /// <summary>

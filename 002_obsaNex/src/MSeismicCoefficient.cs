@@ -79,6 +79,7 @@ namespace obsaNex {
       Entities = new List<Entity>();
       Operating();
       Drawing(MainWindow.Model.DPIX, MainWindow.Model.DPIY);
+      DrawCADImage(MainWindow.Model.DPIX, MainWindow.Model.DPIY);
     }
     /// <summary>
     /// 放大后的地震影响系数

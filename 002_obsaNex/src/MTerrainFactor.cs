@@ -67,6 +67,7 @@ namespace obsaNex {
       Entities = new List<Entity>();
       Operating();
       Drawing(MainWindow.Model.DPIX, MainWindow.Model.DPIY);
+      DrawCADImage(MainWindow.Model.DPIX, MainWindow.Model.DPIY);
     }
     /// <summary>
     /// 输入改变后重算模型的地形系数
