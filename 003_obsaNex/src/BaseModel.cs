@@ -131,12 +131,14 @@ namespace obsaNex
 
         /// <summary>
         /// Static helper for placing a batch of entities into model space. It does not depend on
-        /// any one model instance.
+        /// any one model instance. The modeless window writes into the drawing only while it has
+        /// locked the active document.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ToModelSpace(List<Entity> entities)
         {
             Database db = HostApplicationServices.WorkingDatabase;
+            using (Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.LockDocument())
             using (Transaction tr = db.TransactionManager.StartTransaction())
             {
                 BlockTable blocks = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead);

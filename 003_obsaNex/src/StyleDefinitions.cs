@@ -1,6 +1,7 @@
 #region using Directives ...
 
 
+using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.DatabaseServices;
 using System.Runtime.CompilerServices;
@@ -68,8 +69,15 @@ namespace obsaNex
         {
             using (Transaction tr = db.TransactionManager.StartTransaction())
             {
-                // An arrow block the drawing does not hold falls back to the default arrow.
+                // A drawing holds an arrow's block only once DIMBLK has named it: a missing one is
+                // loaded that way and DIMBLK put back ("." for the closed filled arrow).
                 BlockTable blocks = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead);
+                if (ArrowStyle.Length > 0 && !blocks.Has(ArrowStyle))
+                {
+                    string dimblk = (string)Application.GetSystemVariable("DIMBLK");
+                    Application.SetSystemVariable("DIMBLK", ArrowStyle);
+                    Application.SetSystemVariable("DIMBLK", dimblk.Length > 0 ? dimblk : ".");
+                }
                 ObjectId id = AddRecord(db, db.DimStyleTableId, new DimStyleTableRecord
                 {
                     Name = styleName,

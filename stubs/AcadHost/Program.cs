@@ -35,7 +35,11 @@ namespace obsaNex
             {
                 var application = (IExtensionApplication)Activator.CreateInstance(type);
                 application.Initialize();
-                command.Invoke(application, null);
+                // AutoCAD locks the drawing for a command while it runs.
+                using (Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.LockDocument())
+                {
+                    command.Invoke(application, null);
+                }
                 Dispatcher.Run();
             });
             thread.SetApartmentState(ApartmentState.STA);

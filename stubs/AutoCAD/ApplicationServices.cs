@@ -10,13 +10,41 @@ namespace Autodesk.AutoCAD.ApplicationServices
         internal Document(Database database, string name)
         {
             Database = database;
+            database.Document = this;
             Name = name;
             Editor = new Editor(this);
         }
 
+        internal int Locks;
+
         public Editor Editor { get; }
         public Database Database { get; }
         public string Name { get; }
+
+        public DocumentLock LockDocument()
+        {
+            Locks++;
+            return new DocumentLock(this);
+        }
+    }
+
+    public sealed class DocumentLock : IDisposable
+    {
+        private Document document;
+
+        internal DocumentLock(Document document)
+        {
+            this.document = document;
+        }
+
+        public void Dispose()
+        {
+            if (document != null)
+            {
+                document.Locks--;
+                document = null;
+            }
+        }
     }
 
     public class DocumentCollection
@@ -40,6 +68,28 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public static void ShowModelessWindow(System.Windows.Window window) => window.Show();
 
         public static void ShowAlertDialog(string message) => Console.WriteLine(message);
+
+        // Only DIMBLK, of the active drawing, is kept. As in AutoCAD, naming an arrow loads its block
+        // into the drawing; "." or "" goes back to the closed filled arrow, which has none.
+        public static object GetSystemVariable(string name) => name.ToUpperInvariant() == "DIMBLK"
+            ? DocumentManager.MdiActiveDocument.Database.Dimblk
+            : throw new ArgumentException("eInvalidInput: " + name);
+
+        public static void SetSystemVariable(string name, object value)
+        {
+            if (name.ToUpperInvariant() != "DIMBLK")
+            {
+                throw new ArgumentException("eInvalidInput: " + name);
+            }
+            Database db = DocumentManager.MdiActiveDocument.Database;
+            string arrow = Convert.ToString(value) == "." ? "" : Convert.ToString(value);
+            var blocks = (BlockTable)db.BlockTableId.GetObject(OpenMode.ForRead);
+            if (arrow.Length > 0 && !blocks.Has(arrow))
+            {
+                blocks.Add(new BlockTableRecord { Name = arrow });
+            }
+            db.Dimblk = arrow;
+        }
     }
 }
 

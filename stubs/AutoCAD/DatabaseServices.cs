@@ -26,7 +26,15 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public bool IsValid => Target != null;
         public Database Database => Target?.Database;
 
-        public DBObject GetObject(OpenMode mode) => Target ?? throw new InvalidOperationException("eNullObjectId");
+        public DBObject GetObject(OpenMode mode)
+        {
+            DBObject target = Target ?? throw new InvalidOperationException("eNullObjectId");
+            if (mode == OpenMode.ForWrite)
+            {
+                target.Database?.CheckWrite();
+            }
+            return target;
+        }
 
         public static bool operator ==(ObjectId a, ObjectId b) => ReferenceEquals(a.Target, b.Target);
         public static bool operator !=(ObjectId a, ObjectId b) => !ReferenceEquals(a.Target, b.Target);
@@ -76,9 +84,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public bool IsNewObject { get; internal set; } = true;
         public bool IsErased { get; private set; }
 
-        public void UpgradeOpen()
-        {
-        }
+        public void UpgradeOpen() => Database?.CheckWrite();
 
         public void Erase() => IsErased = true;
 
@@ -152,6 +158,21 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId Textstyle { get; set; }
         public ObjectId Dimstyle { get; set; }
         public TransactionManager TransactionManager { get; } = new TransactionManager();
+
+        // The document whose drawing this is: its objects open for write only while it is locked
+        // (AutoCAD locks it for a command; a modeless window locks it itself).
+        internal ApplicationServices.Document Document;
+
+        // The DIMBLK system variable: the name of the dimension arrow's block, "" for the closed filled one.
+        internal string Dimblk = "";
+
+        internal void CheckWrite()
+        {
+            if (Document != null && Document.Locks == 0)
+            {
+                throw new InvalidOperationException("eLockViolation");
+            }
+        }
 
         // Stands in for reading the .lin file: only the name is recorded; "*" loads nothing more.
         public void LoadLineTypeFile(string linetypeName, string filename)

@@ -2,12 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Xunit;
 
 namespace obsaNex.Tests
 {
+    [Collection("The active drawing")]
     public class CadHelperTests
     {
         [Fact]
@@ -97,6 +99,21 @@ namespace obsaNex.Tests
             Assert.True(((LinetypeTable)db.LinetypeTableId.GetObject(OpenMode.ForRead)).Has("DASHED"));
             Assert.False(StyleDefinitions.SetLayerColor(db, "NONE", 1));
             Assert.False(StyleDefinitions.SetLayerLinetype(db, "NONE", "CENTER"));
+        }
+
+        [Fact]
+        public void DimensionStyleLoadsItsArrowIntoAFreshDrawing()
+        {
+            Database db = HostApplicationServices.WorkingDatabase;
+            ObjectId id;
+            using (Application.DocumentManager.MdiActiveDocument.LockDocument())
+            {
+                id = StyleDefinitions.AddDimStyle(db, "TICK100", 100, StyleDefinitions.DimArrowBlock.ArchitecturalTick, 1);
+            }
+
+            var style = (DimStyleTableRecord)id.GetObject(OpenMode.ForRead);
+            Assert.Equal("_ARCHTICK", ((BlockTableRecord)style.Dimblk.GetObject(OpenMode.ForRead)).Name);
+            Assert.Equal("", Application.GetSystemVariable("DIMBLK"));
         }
 
         private static List<Curve> Rectangle(double x0, double y0, double x1, double y1)

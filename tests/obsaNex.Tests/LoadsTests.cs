@@ -8,6 +8,7 @@ using Xunit;
 
 namespace obsaNex.Tests
 {
+    [Collection("The active drawing")]
     public class LoadsTests
     {
         [Fact]
@@ -37,6 +38,7 @@ namespace obsaNex.Tests
         public void TheChosenBlockGoesToThePickedPointAndACancelledPickPlacesNothing()
         {
             Database db = HostApplicationServices.WorkingDatabase;
+            using (Application.DocumentManager.MdiActiveDocument.LockDocument())
             using (Transaction tr = db.TransactionManager.StartTransaction())
             {
                 ((BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForWrite)).Add(new BlockTableRecord { Name = "LoadsTestsMark" });
