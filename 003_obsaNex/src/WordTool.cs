@@ -79,6 +79,8 @@ namespace obsaNex
 			table.Borders.Enable = 1;
 			table.Rows.Height = RowHeight;
 			table.Range.Font.Size = FontSize;
+			// Word leaves the selection in the first cell: what the report types next goes after the table.
+			NA.Selection.EndKey(WdUnits.wdStory);
 			return table;
 		}
 
@@ -110,16 +112,17 @@ namespace obsaNex
 
 		/// <summary>
 		/// One paragraph of the given style and alignment at the end of the report; a formula is
-		/// made a math zone and built up.
+		/// made a math zone over the text just typed and built up.
 		/// </summary>
 		private static void Paragraph(Microsoft.Office.Interop.Word.Application NA, string text, WdBuiltinStyle style, WdParagraphAlignment alignment, bool isMath = false)
 		{
 			NA.Selection.Style = style;
 			NA.Selection.ParagraphFormat.Alignment = alignment;
+			int start = NA.Selection.Start;
 			NA.Selection.TypeText(text);
 			if (isMath)
 			{
-				NA.Selection.OMaths.Add(NA.Selection.Range).OMaths.BuildUp();
+				NA.Selection.OMaths.Add(NA.ActiveDocument.Range(start, NA.Selection.End)).OMaths.BuildUp();
 			}
 			NA.Selection.TypeParagraph();
 		}

@@ -1,7 +1,6 @@
 // Stand-in for Word's interop (Microsoft.Office.Interop.Word): keeps what the report writes and saves it as plain text.
 // The real types are COM interfaces; these are plain classes of the same names, so `new Application()` works.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -10,17 +9,17 @@ namespace Microsoft.Office.Interop.Word
 {
     public enum WdPaperSize
     {
-        wdPaperLetter = 2, wdPaperA3 = 6, wdPaperA4 = 7, wdPaperA5 = 9
+        wdPaperA4 = 7
     }
 
     public enum WdHeaderFooterIndex
     {
-        wdHeaderFooterPrimary = 1, wdHeaderFooterFirstPage = 2, wdHeaderFooterEvenPages = 3
+        wdHeaderFooterPrimary = 1
     }
 
     public enum WdParagraphAlignment
     {
-        wdAlignParagraphLeft = 0, wdAlignParagraphCenter = 1, wdAlignParagraphRight = 2
+        wdAlignParagraphLeft = 0, wdAlignParagraphCenter = 1
     }
 
     public enum WdBuiltinStyle
@@ -28,98 +27,80 @@ namespace Microsoft.Office.Interop.Word
         wdStyleNormal = -1, wdStyleHeading1 = -2, wdStyleHeading2 = -3
     }
 
+    public enum WdUnits
+    {
+        wdStory = 6
+    }
+
     public class Application
     {
         private Selection selection;
 
-        public Documents Documents { get; } = new Documents();
+        public Application()
+        {
+            Documents = new Documents { Application = this };
+        }
+
+        public Documents Documents { get; }
         public Document ActiveDocument => Documents.Active;
         public Selection Selection => selection ??= new Selection { Application = this };
         public bool Visible { get; set; }
-
-        public void Quit() => Documents.ToList().ForEach(d => d.Close());
     }
 
-    public class Documents : IEnumerable<Document>
+    public class Documents
     {
-        internal readonly List<Document> Items = new List<Document>();
+        internal Application Application;
         internal Document Active;
 
-        public Document Add()
-        {
-            Items.Add(Active = new Document(this));
-            return Active;
-        }
-
-        public int Count => Items.Count;
-        public IEnumerator<Document> GetEnumerator() => Items.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        public Document Add() => Active = new Document { Application = Application };
     }
 
     public class Document
     {
-        private readonly Documents owner;
-        internal readonly List<object> Blocks = new List<object>(); // paragraphs (Range), pictures (InlineShape) and tables, in order
-        private bool open; // the last block still takes what the selection writes
+        // Paragraphs (Range), pictures (InlineShape) and tables, in order; the last is always the
+        // paragraph at the end of the document, as in Word.
+        internal readonly List<object> Blocks = new List<object> { new Range() };
+        internal Application Application;
 
-        internal Document(Documents owner)
+        internal Document()
         {
-            this.owner = owner;
             Tables = new Tables { Document = this };
             InlineShapes = new InlineShapes { Document = this };
-            // The whole body as text; setting it replaces the body, InsertAfter adds to the last paragraph.
-            Content = new Range
-            {
-                Read = () => string.Join(Environment.NewLine, Blocks.SelectMany(Lines)),
-                Write = text => { Blocks.Clear(); open = false; Current.Text = text; },
-                Append = text => Current.Text += text
-            };
         }
 
         public PageSetup PageSetup { get; } = new PageSetup();
         public Sections Sections { get; } = new Sections();
         public Tables Tables { get; }
         public InlineShapes InlineShapes { get; }
-        public Range Content { get; }
+
+        // The characters from Start to End, inside the paragraph or cell where Start lies.
+        public Range Range(object Start, object End)
+        {
+            int start = Convert.ToInt32(Start), end = Convert.ToInt32(End), offset = 0;
+            foreach (Range container in Containers())
+            {
+                if (start <= offset + container.Text.Length)
+                {
+                    return new Range { Owner = container, SpanStart = start - offset, SpanEnd = Math.Min(end - offset, container.Text.Length) };
+                }
+                offset += container.Text.Length + 1;
+            }
+            throw new ArgumentOutOfRangeException(nameof(Start));
+        }
 
         // Header lines, the body block by block, then footer lines, as UTF-8 text.
         public void SaveAs2(string FileName) =>
             File.WriteAllLines(FileName, Sections[1].Headers.Lines().Concat(Blocks.SelectMany(Lines)).Concat(Sections[1].Footers.Lines()));
 
-        public void Close()
-        {
-            owner.Items.Remove(this);
-            owner.Active = owner.Active == this ? owner.Items.LastOrDefault() : owner.Active;
-        }
+        // Where a character position counts from: paragraphs and table cells in order, each its text and an end mark.
+        internal int Offset(Range container) => Containers().TakeWhile(c => c != container).Sum(c => c.Text.Length + 1);
 
-        // The open paragraph at the end of the body, started when there is none.
-        internal Range Current => open && Blocks[^1] is Range last ? last : (Range)Place(new Range());
-
-        internal void EndParagraph()
-        {
-            if (!open)
-            {
-                Blocks.Add(new Range());
-            }
-            open = false;
-        }
-
-        // A picture or table takes the place of an empty open paragraph, as Word puts it there.
-        internal object Place(object block)
-        {
-            if (open && Blocks[^1] is Range last && last.Text.Length == 0)
-            {
-                Blocks.RemoveAt(Blocks.Count - 1);
-            }
-            Blocks.Add(block);
-            open = !(block is Table);
-            return block;
-        }
+        private IEnumerable<Range> Containers() => Blocks.SelectMany(b => b is Table t ? t.Cells : b is Range r ? new[] { r } : new Range[0]);
 
         internal static string[] Split(string text) => text.Replace("\r\n", "\n").Split('\r', '\n', '\v');
 
         private static IEnumerable<string> Lines(object block) =>
-            block is Table t ? t.Lines() : block is InlineShape s ? new[] { "[picture: " + s.FileName + "]" } : Split(((Range)block).Text);
+            block is Table t ? t.Lines() : block is InlineShape s ? new[] { "[picture: " + s.FileName + "]" } : Split(((Range)block).Shown());
     }
 
     public class PageSetup
@@ -132,7 +113,6 @@ namespace Microsoft.Office.Interop.Word
         private readonly Section section = new Section();
 
         public Section this[int index] => index == 1 ? section : throw new ArgumentOutOfRangeException(nameof(index));
-        public int Count => 1;
     }
 
     public class Section
@@ -153,33 +133,34 @@ namespace Microsoft.Office.Interop.Word
         public Range Range { get; } = new Range();
     }
 
-    // A range keeps its own text, or shows text kept elsewhere through Read, Write and Append.
+    // A paragraph, cell or header keeps its own text and formula zones; a range from
+    // Document.Range is a span of the text of its Owner.
     public class Range
     {
-        internal Func<string> Read;
-        internal Action<string> Write, Append;
+        internal Range Owner;
+        internal int SpanStart, SpanEnd;
         internal object Style; // the paragraph style the selection set
+        internal readonly List<(int Start, int End)> Zones = new List<(int Start, int End)>();
         private string text = "";
-        private OMaths oMaths;
 
         public string Text
         {
-            get => Read != null ? Read() : text;
-            set => (Write ?? (v => text = v ?? ""))(value);
+            get => Owner == null ? text : Owner.text.Substring(SpanStart, SpanEnd - SpanStart);
+            set => text = Owner == null ? value ?? "" : throw new NotSupportedException();
         }
 
         public Font Font { get; } = new Font();
         public ParagraphFormat ParagraphFormat { get; } = new ParagraphFormat();
-        public OMaths OMaths => oMaths ??= new OMaths();
+        public OMaths OMaths { get; } = new OMaths();
 
-        public void InsertAfter(string text) => (Append ?? (t => Text += t))(text);
+        // The text with each formula zone shown as [formula: ...].
+        internal string Shown() => Zones.OrderByDescending(z => z.Start).Aggregate(text,
+            (shown, z) => shown[..z.Start] + "[formula: " + shown[z.Start..z.End] + "]" + shown[z.End..]);
     }
 
     public class Font
     {
         public float Size { get; set; }
-        public int Bold { get; set; }
-        public string Name { get; set; }
     }
 
     public class ParagraphFormat
@@ -187,50 +168,79 @@ namespace Microsoft.Office.Interop.Word
         public WdParagraphAlignment Alignment { get; set; }
     }
 
-    // Writes into the active document's last paragraph.
+    // An insertion point at the end of the document's last paragraph, or, after Tables.Add, at the
+    // end of the new table's first cell until it is moved.
     public class Selection
     {
         internal Application Application;
+        private Range cell;
         private Document Document => Application.ActiveDocument ?? throw new InvalidOperationException("No document is open.");
+        private Range Target => cell ?? (Range)Document.Blocks[^1];
 
-        public void TypeText(string text) => Range.InsertAfter(text);
-        public void TypeParagraph() => Document.EndParagraph();
-        public Range Range => Document.Current;
-        public Font Font => Range.Font;
-        public ParagraphFormat ParagraphFormat => Range.ParagraphFormat;
+        public int Start => Document.Offset(Target) + Target.Text.Length;
+        public int End => Start;
+        public Range Range => new Range { Owner = Target, SpanStart = Target.Text.Length, SpanEnd = Target.Text.Length };
+        public ParagraphFormat ParagraphFormat => Target.ParagraphFormat;
+        public InlineShapes InlineShapes => Document.InlineShapes;
+        public OMaths OMaths => Target.OMaths;
 
         public object Style
         {
-            get => Document.Current.Style;
-            set => Document.Current.Style = value;
+            set => Target.Style = value;
         }
 
-        public InlineShapes InlineShapes => Document.InlineShapes;
-        public OMaths OMaths => Range.OMaths;
+        public void TypeText(string text) => Target.Text += text;
+
+        public void TypeParagraph()
+        {
+            if (cell != null)
+            {
+                cell.Text += "\r";
+            }
+            else
+            {
+                Document.Blocks.Add(new Range());
+            }
+        }
+
+        // Only wdStory: to the end of the document.
+        public int EndKey(object Unit = null, object Extend = null)
+        {
+            int from = End;
+            cell = Convert.ToInt32(Unit) == (int)WdUnits.wdStory ? null : throw new NotSupportedException();
+            return End - from;
+        }
+
+        internal void MoveInto(Range range) => cell = range;
     }
 
-    // Formulas stay as typed: Add only marks the range, BuildUp changes nothing in plain text.
+    // Add makes the range a formula zone of its paragraph or cell (an empty range, an empty zone);
+    // BuildUp changes nothing in plain text.
     public class OMaths
     {
         public Range Add(Range range)
         {
-            Count++;
+            Range owner = range.Owner ?? range;
+            owner.Zones.Add(range.Owner == null ? (0, range.Text.Length) : (range.SpanStart, range.SpanEnd));
             return range;
         }
 
         public void BuildUp()
         {
         }
-
-        public int Count { get; private set; }
     }
 
     public class InlineShapes
     {
         internal Document Document;
 
-        public InlineShape AddPicture(string FileName) => (InlineShape)Document.Place(new InlineShape { FileName = FileName });
-        public int Count => Document.Blocks.OfType<InlineShape>().Count();
+        // The picture goes before the paragraph at the insertion point.
+        public InlineShape AddPicture(string FileName)
+        {
+            var shape = new InlineShape { FileName = FileName };
+            Document.Blocks.Insert(Document.Blocks.Count - 1, shape);
+            return shape;
+        }
     }
 
     public class InlineShape
@@ -240,55 +250,49 @@ namespace Microsoft.Office.Interop.Word
         public string FileName { get; internal set; }
     }
 
-    public class Tables : IEnumerable<Table>
+    public class Tables
     {
         internal Document Document;
 
-        // The table goes at the current position; the range only says where in Word.
-        public Table Add(Range range, int NumRows, int NumColumns) => (Table)Document.Place(new Table(NumRows, NumColumns));
-        public int Count => Document.Blocks.OfType<Table>().Count();
-        public Table this[int index] => Document.Blocks.OfType<Table>().ElementAt(index - 1);
-        public IEnumerator<Table> GetEnumerator() => Document.Blocks.OfType<Table>().GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        // The table goes before the paragraph the range lies in, and the selection into its first cell, as in Word.
+        public Table Add(Range range, int NumRows, int NumColumns)
+        {
+            var table = new Table(NumRows, NumColumns);
+            Document.Blocks.Insert(Document.Blocks.IndexOf(range.Owner ?? range), table);
+            Document.Application.Selection.MoveInto(table.Cells[0]);
+            return table;
+        }
     }
 
     public class Table
     {
-        private readonly Cell[] cells;
+        private readonly int columns;
 
         internal Table(int rows, int columns)
         {
-            cells = Enumerable.Range(0, rows * columns).Select(_ => new Cell()).ToArray();
-            Rows = new Rows { Count = rows };
-            Columns = new Columns { Count = columns };
-            Range = new Range { Read = () => string.Join(Environment.NewLine, Lines()) };
+            this.columns = columns;
+            Cells = Enumerable.Range(0, rows * columns).Select(_ => new Range()).ToArray();
         }
 
-        public Rows Rows { get; }
-        public Columns Columns { get; }
-        public Range Range { get; }
+        internal Range[] Cells { get; }
+        public Rows Rows { get; } = new Rows();
+        public Range Range { get; } = new Range();
         public Borders Borders { get; } = new Borders();
 
-        public Cell Cell(int Row, int Column) => cells[(Row - 1) * Columns.Count + Column - 1];
+        public Cell Cell(int Row, int Column) => new Cell { Range = Cells[(Row - 1) * columns + Column - 1] };
 
         // One line per row, cells joined by a tab.
-        internal IEnumerable<string> Lines() => cells.Chunk(Columns.Count).Select(row => string.Join("\t", row.Select(c => c.Range.Text)));
+        internal IEnumerable<string> Lines() => Cells.Chunk(columns).SelectMany(row => Document.Split(string.Join("\t", row.Select(c => c.Shown()))));
     }
 
     public class Rows
     {
-        public int Count { get; internal set; }
         public float Height { get; set; }
-    }
-
-    public class Columns
-    {
-        public int Count { get; internal set; }
     }
 
     public class Cell
     {
-        public Range Range { get; } = new Range();
+        public Range Range { get; internal set; }
     }
 
     // Enable is an int in Word (0 or 1).

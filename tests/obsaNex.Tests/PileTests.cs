@@ -92,14 +92,19 @@ namespace obsaNex.Tests
             m.Operating();
             m.WordOut();
 
-            string report = File.ReadAllText(Path.Combine(folder, m.HoleNum + ".docx"));
+            string[] report = File.ReadAllLines(Path.Combine(folder, m.HoleNum + ".docx"));
             Directory.Delete(folder, true);
-            Assert.StartsWith(MainStart.ProjectName, report);
+            Assert.StartsWith(MainStart.ProjectName, report[0]);
             Assert.Contains("单桩承载力计算书 " + m.HoleNum, report);
-            Assert.Contains($"{m.Soils[1].Name}\t{m.Soils[1].Qsk:0.00}\t{m.Soils[1].Lambda:0.00}\t{m.Qsk_PileLen[1]:0.00}", report);
-            Assert.Contains($"Qsk = Σqsik·li / Σli = {m.Qsk:0.00} t/m²", report);
-            Assert.Contains($"Rpd = Quk/2 = {m.Rpd:0.00} t", report);
-            Assert.Contains($"Tpd = Tuk/2 + Gp = {m.Tpd:0.00} t", report);
+            // The table's rows, then the heading that follows it, outside it.
+            int header = Array.IndexOf(report, "桩穿越土层\tqsik (t/m²)\tλi\tqsik·li (t/m)");
+            Assert.Equal($"{m.Soils[1].Name}\t{m.Soils[1].Qsk:0.00}\t{m.Soils[1].Lambda:0.00}\t{m.Qsk_PileLen[1]:0.00}", report[header + 2]);
+            Assert.Equal("2 承载力（JGJ 94）", report[header + m.Soils_PileAcross.Count + 1]);
+            Assert.Contains(report, l => l.Contains($"Qsk = Σqsik·li / Σli = {m.Qsk:0.00} t/m²"));
+            // Each formula's text is in its zone.
+            Assert.Contains("[formula: Quk = u·Σqsik·li + qpk·Ap]", report);
+            Assert.Contains($"[formula: Rpd = Quk/2 = {m.Rpd:0.00} t]", report);
+            Assert.Contains($"[formula: Tpd = Tuk/2 + Gp = {m.Tpd:0.00} t]", report);
         }
     }
 }
