@@ -7,11 +7,10 @@ namespace Autodesk.AutoCAD.ApplicationServices
 {
     public class Document
     {
-        internal Document(Database database, string name)
+        internal Document(Database database)
         {
             Database = database;
             database.Document = this;
-            Name = name;
             Editor = new Editor(this);
         }
 
@@ -19,7 +18,6 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
         public Editor Editor { get; }
         public Database Database { get; }
-        public string Name { get; }
 
         public DocumentLock LockDocument()
         {
@@ -56,8 +54,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         }
 
         // One drawing, opened on first use.
-        public Document MdiActiveDocument => active ??= new Document(new Database(true, false), "Drawing1.dwg");
-        public int Count => MdiActiveDocument == null ? 0 : 1;
+        public Document MdiActiveDocument => active ??= new Document(new Database(true, false));
     }
 
     public static class Application
@@ -66,8 +63,6 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
         // The only member that touches WPF.
         public static void ShowModelessWindow(System.Windows.Window window) => window.Show();
-
-        public static void ShowAlertDialog(string message) => Console.WriteLine(message);
 
         // Only DIMBLK, of the active drawing, is kept. As in AutoCAD, naming an arrow loads its block
         // into the drawing; "." or "" goes back to the closed filled arrow, which has none.

@@ -3,20 +3,18 @@ namespace Autodesk.AutoCAD.Colors
 {
     public enum ColorMethod
     {
-        ByLayer = 192, ByBlock = 193, ByAci = 195
+        ByAci = 195
     }
 
     public class Color
     {
-        private Color(ColorMethod method, short index)
+        private Color(short index)
         {
-            ColorMethod = method;
             ColorIndex = index;
         }
 
-        public static Color FromColorIndex(ColorMethod method, short index) => new Color(method, index);
+        public static Color FromColorIndex(ColorMethod method, short index) => new Color(index);
 
         public short ColorIndex { get; }
-        public ColorMethod ColorMethod { get; }
     }
 }

@@ -8,31 +8,28 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public enum TextHorizontalMode
     {
-        TextLeft = 0, TextCenter = 1, TextRight = 2, TextAlign = 3, TextMid = 4, TextFit = 5
+        TextLeft = 0, TextRight = 2, TextMid = 4
     }
 
     public enum TextVerticalMode
     {
-        TextBase = 0, TextBottom = 1, TextVerticalMid = 2, TextTop = 3
+        TextBase = 0, TextVerticalMid = 2
     }
 
     public enum AttachmentPoint
     {
-        TopLeft = 1, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight
+        BottomLeft = 7
     }
 
     public enum BooleanOperationType
     {
-        BoolUnite, BoolIntersect, BoolSubtract
+        BoolSubtract = 2
     }
 
     public abstract class Entity : DBObject
     {
-        public string Layer { get; set; } = "0";
         public int ColorIndex { get; set; } = 256;
         public LineWeight LineWeight { get; set; } = LineWeight.ByLayer;
-        public string Linetype { get; set; } = "ByLayer";
-        public ObjectId BlockId => Owner;
 
         public virtual Extents3d GeometricExtents => throw new InvalidOperationException("eInvalidExtents");
 
@@ -74,10 +71,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
             set => throw new NotSupportedException();
         }
 
-        public virtual double StartParam => 0;
         public abstract double EndParam { get; }
         public abstract double GetDistanceAtParameter(double param);
-        public virtual double Area => 0;
 
         public override Extents3d GeometricExtents => ExtentsOf(Points());
 
@@ -101,10 +96,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         private Point3d start, end;
 
-        public Line()
-        {
-        }
-
         public Line(Point3d start, Point3d end)
         {
             this.start = start;
@@ -124,7 +115,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         public double Length => start.DistanceTo(end);
-        public Vector3d Delta => end - start;
         public override double EndParam => Length;
         public override double GetDistanceAtParameter(double param) => param;
 
@@ -140,10 +130,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class Arc : Curve
     {
         private double startAngle, endAngle;
-
-        public Arc()
-        {
-        }
 
         // Angles in radians; the arc runs counter-clockwise from start to end.
         public Arc(Point3d center, double radius, double startAngle, double endAngle)
@@ -169,9 +155,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             set => endAngle = Normalize(value);
         }
 
-        public double TotalAngle => EndParam - StartParam;
-        public double Length => Radius * TotalAngle;
-        public override double StartParam => startAngle;
         public override double EndParam => endAngle > startAngle ? endAngle : endAngle + 2 * Math.PI;
         public override double GetDistanceAtParameter(double param) => Radius * (param - startAngle);
 
@@ -180,12 +163,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
             double a = transform.Angle, s = startAngle, e = EndParam;
             Center = transform.Apply(Center);
             Radius *= transform.ScaleFactor;
-            // A mirror reverses the direction of travel, so the ends swap.
-            StartAngle = transform.Mirrors ? a - e : s + a;
-            EndAngle = transform.Mirrors ? a - s : e + a;
+            StartAngle = s + a;
+            EndAngle = e + a;
         }
 
-        internal override List<Point3d> Points() => ArcPoints(Center, Radius, startAngle, TotalAngle);
+        internal override List<Point3d> Points() => ArcPoints(Center, Radius, startAngle, EndParam - startAngle);
 
         private static double Normalize(double angle)
         {
@@ -196,10 +178,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public class Circle : Curve
     {
-        public Circle()
-        {
-        }
-
         // The stand-in keeps circles in the XY plane: the normal is not kept.
         public Circle(Point3d center, Vector3d normal, double radius)
         {
@@ -209,15 +187,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public Point3d Center { get; set; }
         public double Radius { get; set; }
-        public double Diameter => 2 * Radius;
-        public double Circumference => 2 * Math.PI * Radius;
 
         public override bool Closed
         {
             get => true;
         }
 
-        public override double Area => Math.PI * Radius * Radius;
         public override double EndParam => 2 * Math.PI;
         public override double GetDistanceAtParameter(double param) => Radius * param;
 
@@ -230,10 +205,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal override List<Point3d> Points() => ArcPoints(Center, Radius, 0, 2 * Math.PI);
     }
 
-    // Lightweight polyline at elevation 0; widths are not kept.
+    // Lightweight polyline at elevation 0 of straight segments; bulges and widths are not kept.
     public class Polyline : Curve
     {
-        private List<(Point2d Point, double Bulge)> vertices;
+        private List<Point2d> vertices;
         private bool closed;
 
         public Polyline() : this(0)
@@ -242,16 +217,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public Polyline(int vertices)
         {
-            this.vertices = new List<(Point2d, double)>(vertices);
+            this.vertices = new List<Point2d>(vertices);
         }
 
-        public void AddVertexAt(int index, Point2d pt, double bulge, double startWidth, double endWidth) => vertices.Insert(index, (pt, bulge));
+        public void AddVertexAt(int index, Point2d pt, double bulge, double startWidth, double endWidth) => vertices.Insert(index, pt);
 
         public int NumberOfVertices => vertices.Count;
-        public Point2d GetPoint2dAt(int index) => vertices[index].Point;
-        public Point3d GetPoint3dAt(int index) => new Point3d(vertices[index].Point.X, vertices[index].Point.Y, 0);
-        public double GetBulgeAt(int index) => vertices[index].Bulge;
-        public void SetBulgeAt(int index, double bulge) => vertices[index] = (vertices[index].Point, bulge);
+        public Point3d GetPoint3dAt(int index) => new Point3d(vertices[index].X, vertices[index].Y, 0);
 
         public override bool Closed
         {
@@ -259,7 +231,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             set => closed = value;
         }
 
-        public double Length => GetDistanceAtParameter(EndParam);
         public override double EndParam => Math.Max(0, closed ? vertices.Count : vertices.Count - 1);
 
         public override double GetDistanceAtParameter(double param)
@@ -267,30 +238,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
             double distance = 0;
             for (int i = 0; i < EndParam && i < param; i++)
             {
-                Segment(i, out Point2d a, out Point2d b, out double theta, out double radius);
-                double length = theta == 0 ? a.GetDistanceTo(b) : radius * Math.Abs(theta);
+                // Segment i runs from vertex i to the next.
+                double length = vertices[i].GetDistanceTo(vertices[(i + 1) % vertices.Count]);
                 distance += length * Math.Min(1, param - i);
             }
             return distance;
-        }
-
-        // Shoelace over the chords plus the circular segment of each bulge, (r^2/2)(theta - sin theta).
-        public override double Area
-        {
-            get
-            {
-                if (!closed)
-                {
-                    return 0;
-                }
-                double area = 0;
-                for (int i = 0; i < EndParam; i++)
-                {
-                    Segment(i, out Point2d a, out Point2d b, out double theta, out double radius);
-                    area += (a.X * b.Y - b.X * a.Y) / 2 + radius * radius / 2 * (theta - Math.Sin(theta));
-                }
-                return Math.Abs(area);
-            }
         }
 
         public override void TransformBy(Matrix3d transform)
@@ -298,14 +250,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
             for (int i = 0; i < vertices.Count; i++)
             {
                 Point3d p = transform.Apply(GetPoint3dAt(i));
-                vertices[i] = (new Point2d(p.X, p.Y), transform.Mirrors ? -vertices[i].Bulge : vertices[i].Bulge);
+                vertices[i] = new Point2d(p.X, p.Y);
             }
         }
 
         public override object Clone()
         {
             Polyline copy = (Polyline)base.Clone();
-            copy.vertices = new List<(Point2d, double)>(vertices);
+            copy.vertices = new List<Point2d>(vertices);
             return copy;
         }
 
@@ -314,16 +266,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             List<Point3d> points = new List<Point3d>();
             for (int i = 0; i < EndParam; i++)
             {
-                Segment(i, out Point2d a, out Point2d b, out double theta, out double radius);
-                points.Add(new Point3d(a.X, a.Y, 0));
-                if (theta != 0)
-                {
-                    // The centre lies off the chord's midpoint, to the left for a counter-clockwise arc.
-                    double c = a.GetDistanceTo(b), h = c / 2 / Math.Tan(theta / 2);
-                    Point3d center = new Point3d((a.X + b.X) / 2 - h * (b.Y - a.Y) / c, (a.Y + b.Y) / 2 + h * (b.X - a.X) / c, 0);
-                    List<Point3d> arc = ArcPoints(center, radius, Math.Atan2(a.Y - center.Y, a.X - center.X), theta);
-                    points.AddRange(arc.Skip(1).Take(arc.Count - 2));
-                }
+                points.Add(GetPoint3dAt(i));
             }
             if (vertices.Count > 0)
             {
@@ -331,27 +274,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
             }
             return points;
         }
-
-        // Segment i from vertex i to the next; theta = 4 atan(bulge) is the arc's signed sweep (0 for a straight segment).
-        private void Segment(int i, out Point2d a, out Point2d b, out double theta, out double radius)
-        {
-            a = vertices[i].Point;
-            b = vertices[(i + 1) % vertices.Count].Point;
-            double c = a.GetDistanceTo(b);
-            theta = c == 0 ? 0 : 4 * Math.Atan(vertices[i].Bulge);
-            radius = theta == 0 ? 0 : c / (2 * Math.Abs(Math.Sin(theta / 2)));
-        }
     }
 
     public struct RegionAreaProperties
     {
         public double Area { get; internal set; }
-        public double Perimeter { get; internal set; }
         public Point2d Centroid { get; internal set; }
         public Point2d MomentsOfInertia { get; internal set; }
         public double ProductOfInertia { get; internal set; }
-        public Point2d PrincipalMoments { get; internal set; }
-        public Point2d RadiiOfGyration { get; internal set; }
         public Point2d MinPoint { get; internal set; }
         public Point2d MaxPoint { get; internal set; }
     }
@@ -406,25 +336,21 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return regions;
         }
 
-        // Subtract keeps the other's loops as holes (assumed inside); unite adds them (assumed disjoint).
+        // Subtract keeps the other's loops as holes (assumed inside).
         public void BooleanOperation(BooleanOperationType operation, Region otherRegion)
         {
             switch (operation)
             {
-                case BooleanOperationType.BoolUnite:
-                    loops.AddRange(otherRegion.loops);
-                    break;
                 case BooleanOperationType.BoolSubtract:
                     loops.AddRange(otherRegion.loops.Select(l => Enumerable.Reverse(l).ToArray()));
                     break;
                 default:
-                    throw new NotSupportedException("BoolIntersect");
+                    throw new NotSupportedException(operation.ToString());
             }
             otherRegion.loops = new List<Point2d[]>();
         }
 
         public double Area => Properties(loops, Point3d.Origin, Vector3d.XAxis, Vector3d.YAxis).Area;
-        public double Perimeter => Properties(loops, Point3d.Origin, Vector3d.XAxis, Vector3d.YAxis).Perimeter;
 
         public RegionAreaProperties AreaProperties(ref Point3d origin, ref Vector3d xAxis, ref Vector3d yAxis) => Properties(loops, origin, xAxis, yAxis);
 
@@ -432,11 +358,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public override void TransformBy(Matrix3d transform)
         {
-            loops = loops.Select(loop =>
-            {
-                Point2d[] moved = loop.Select(p => transform.Apply(new Point3d(p.X, p.Y, 0))).Select(p => new Point2d(p.X, p.Y)).ToArray();
-                return transform.Mirrors ? Enumerable.Reverse(moved).ToArray() : moved;
-            }).ToList();
+            loops = loops.Select(loop => loop.Select(p => transform.Apply(new Point3d(p.X, p.Y, 0))).Select(p => new Point2d(p.X, p.Y)).ToArray()).ToList();
         }
 
         public override object Clone()
@@ -464,8 +386,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private static RegionAreaProperties Properties(IEnumerable<Point2d[]> loops, Point3d origin, Vector3d xAxis, Vector3d yAxis)
         {
             Vector3d ux = xAxis.GetNormal(), uy = yAxis.GetNormal();
-            double sign = ux.CrossProduct(uy).Z < 0 ? -1 : 1;
-            double a = 0, sx = 0, sy = 0, ixx = 0, iyy = 0, ixy = 0, perimeter = 0;
+            double a = 0, sx = 0, sy = 0, ixx = 0, iyy = 0, ixy = 0;
             double minX = double.MaxValue, minY = double.MaxValue, maxX = double.MinValue, maxY = double.MinValue;
             foreach (Point2d[] loop in loops)
             {
@@ -484,31 +405,24 @@ namespace Autodesk.AutoCAD.DatabaseServices
                     ixx += (p.Y * p.Y + p.Y * q.Y + q.Y * q.Y) * c;
                     iyy += (p.X * p.X + p.X * q.X + q.X * q.X) * c;
                     ixy += (p.X * q.Y + 2 * p.X * p.Y + 2 * q.X * q.Y + q.X * p.Y) * c;
-                    perimeter += p.GetDistanceTo(q);
                     minX = Math.Min(minX, p.X);
                     minY = Math.Min(minY, p.Y);
                     maxX = Math.Max(maxX, p.X);
                     maxY = Math.Max(maxY, p.Y);
                 }
             }
-            a *= sign / 2;
-            ixx *= sign / 12;
-            iyy *= sign / 12;
-            ixy *= sign / 24;
-            double cx = a == 0 ? 0 : sign * sx / 6 / a, cy = a == 0 ? 0 : sign * sy / 6 / a;
-            // Principal moments about the centroid: X the larger, Y the smaller.
-            double icx = ixx - a * cy * cy, icy = iyy - a * cx * cx, icxy = ixy - a * cx * cy;
-            double mean = (icx + icy) / 2, r = Math.Sqrt((icx - icy) * (icx - icy) / 4 + icxy * icxy);
+            a /= 2;
+            ixx /= 12;
+            iyy /= 12;
+            ixy /= 24;
+            double cx = a == 0 ? 0 : sx / 6 / a, cy = a == 0 ? 0 : sy / 6 / a;
             bool empty = minX > maxX;
             return new RegionAreaProperties
             {
                 Area = a,
-                Perimeter = perimeter,
                 Centroid = new Point2d(cx, cy),
                 MomentsOfInertia = new Point2d(ixx, iyy),
                 ProductOfInertia = ixy,
-                PrincipalMoments = new Point2d(mean + r, mean - r),
-                RadiiOfGyration = a == 0 ? Point2d.Origin : new Point2d(Math.Sqrt(Math.Abs(ixx / a)), Math.Sqrt(Math.Abs(iyy / a))),
                 MinPoint = empty ? Point2d.Origin : new Point2d(minX, minY),
                 MaxPoint = empty ? Point2d.Origin : new Point2d(maxX, maxY)
             };
@@ -522,10 +436,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public string TextString { get; set; } = "";
         public double Height { get; set; }
         public double WidthFactor { get; set; } = 1;
-        public double Rotation { get; set; }
         public TextHorizontalMode HorizontalMode { get; set; }
         public TextVerticalMode VerticalMode { get; set; }
-        public ObjectId TextStyleId { get; set; }
 
         // The stand-in does not measure text: its extents are its insertion point.
         public override Extents3d GeometricExtents => new Extents3d(Position, Position);
@@ -534,28 +446,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             Position = transform.Apply(Position);
             AlignmentPoint = transform.Apply(AlignmentPoint);
-            Rotation += transform.Angle;
             Height *= transform.ScaleFactor;
-        }
-    }
-
-    public class MText : Entity
-    {
-        public Point3d Location { get; set; }
-        public string Contents { get; set; } = "";
-        public double TextHeight { get; set; }
-        public double Width { get; set; }
-        public AttachmentPoint Attachment { get; set; } = AttachmentPoint.TopLeft;
-        public ObjectId TextStyleId { get; set; }
-
-        // The stand-in does not measure text: its extents are its insertion point.
-        public override Extents3d GeometricExtents => new Extents3d(Location, Location);
-
-        public override void TransformBy(Matrix3d transform)
-        {
-            Location = transform.Apply(Location);
-            TextHeight *= transform.ScaleFactor;
-            Width *= transform.ScaleFactor;
         }
     }
 
@@ -602,15 +493,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         public string DimensionText { get; set; } = "";
         public Point3d TextPosition { get; set; }
-        public ObjectId DimensionStyle { get; set; }
 
         // In AutoCAD these three live on AlignedDimension/RotatedDimension; the stand-in keeps them
         // on Dimension because obsaNex's MTerrainFactor reads them there.
         public Point3d XLine1Point { get; set; }
         public Point3d XLine2Point { get; set; }
         public Point3d DimLinePoint { get; set; }
-
-        public virtual double Measurement => XLine1Point.DistanceTo(XLine2Point);
 
         public override Extents3d GeometricExtents => ExtentsOf(new[] { XLine1Point, XLine2Point, DimLinePoint });
 
@@ -620,49 +508,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             XLine2Point = transform.Apply(XLine2Point);
             DimLinePoint = transform.Apply(DimLinePoint);
             TextPosition = transform.Apply(TextPosition);
-        }
-    }
-
-    public class RotatedDimension : Dimension
-    {
-        public RotatedDimension()
-        {
-        }
-
-        public RotatedDimension(double rotation, Point3d xLine1Point, Point3d xLine2Point, Point3d dimLinePoint, string dimensionText, ObjectId dimensionStyle)
-        {
-            Rotation = rotation;
-            XLine1Point = xLine1Point;
-            XLine2Point = xLine2Point;
-            DimLinePoint = dimLinePoint;
-            DimensionText = dimensionText;
-            DimensionStyle = dimensionStyle;
-        }
-
-        public double Rotation { get; set; }
-
-        public override double Measurement => Math.Abs((XLine2Point - XLine1Point).DotProduct(new Vector3d(Math.Cos(Rotation), Math.Sin(Rotation), 0)));
-
-        public override void TransformBy(Matrix3d transform)
-        {
-            base.TransformBy(transform);
-            Rotation += transform.Angle;
-        }
-    }
-
-    public class AlignedDimension : Dimension
-    {
-        public AlignedDimension()
-        {
-        }
-
-        public AlignedDimension(Point3d xLine1Point, Point3d xLine2Point, Point3d dimLinePoint, string dimensionText, ObjectId dimensionStyle)
-        {
-            XLine1Point = xLine1Point;
-            XLine2Point = xLine2Point;
-            DimLinePoint = dimLinePoint;
-            DimensionText = dimensionText;
-            DimensionStyle = dimensionStyle;
         }
     }
 }

@@ -10,15 +10,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public enum AnnotativeStates
     {
-        NotApplicable, True, False
     }
 
     public enum LineWeight
     {
-        ByLineWeightDefault = -3, ByBlock = -2, ByLayer = -1, LineWeight000 = 0, LineWeight005 = 5, LineWeight009 = 9,
-        LineWeight013 = 13, LineWeight015 = 15, LineWeight018 = 18, LineWeight020 = 20, LineWeight025 = 25, LineWeight030 = 30,
-        LineWeight035 = 35, LineWeight040 = 40, LineWeight050 = 50, LineWeight053 = 53, LineWeight060 = 60, LineWeight070 = 70,
-        LineWeight080 = 80, LineWeight090 = 90, LineWeight100 = 100
+        ByLayer = -1, LineWeight009 = 9
     }
 
     public abstract class SymbolTableRecord : DBObject
@@ -26,15 +22,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public string Name { get; set; }
     }
 
-    public abstract class SymbolTable : DBObject, IEnumerable<ObjectId>
+    public abstract class SymbolTable : DBObject
     {
         private readonly List<SymbolTableRecord> records = new List<SymbolTableRecord>();
 
         private SymbolTableRecord Find(string name) =>
-            records.FirstOrDefault(r => !r.IsErased && string.Equals(r.Name, name, StringComparison.OrdinalIgnoreCase));
+            records.FirstOrDefault(r => string.Equals(r.Name, name, StringComparison.OrdinalIgnoreCase));
 
         public bool Has(string name) => Find(name) != null;
-        public bool Has(ObjectId id) => id.Target is SymbolTableRecord r && !r.IsErased && records.Contains(r);
 
         public ObjectId this[string name] => (Find(name) ?? throw new KeyNotFoundException("eKeyNotFound: " + name)).ObjectId;
 
@@ -45,11 +40,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 throw new ArgumentException("eDuplicateRecordName: " + record.Name);
             }
             records.Add(record);
-            return record.Attach(Database, ObjectId);
+            return record.Attach(Database);
         }
-
-        public IEnumerator<ObjectId> GetEnumerator() => records.Where(r => !r.IsErased).Select(r => r.ObjectId).GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class BlockTable : SymbolTable
@@ -84,10 +76,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId AppendEntity(Entity entity)
         {
             entities.Add(entity);
-            return entity.Attach(Database, ObjectId);
+            return entity.Attach(Database);
         }
 
-        public IEnumerator<ObjectId> GetEnumerator() => entities.Where(e => !e.IsErased).Select(e => e.ObjectId).GetEnumerator();
+        public IEnumerator<ObjectId> GetEnumerator() => entities.Select(e => e.ObjectId).GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
@@ -95,13 +87,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         public Color Color { get; set; } = Color.FromColorIndex(ColorMethod.ByAci, 7);
         public ObjectId LinetypeObjectId { get; set; }
-        public LineWeight LineWeight { get; set; } = LineWeight.ByLineWeightDefault;
-        public bool IsOff { get; set; }
     }
 
     public class LinetypeTableRecord : SymbolTableRecord
     {
-        public string AsciiDescription { get; set; }
     }
 
     public class TextStyleTableRecord : SymbolTableRecord
@@ -114,21 +103,17 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public bool IsVertical { get; set; }
         public byte FlagBits { get; set; } // 2 = backwards, 4 = upside down
         public AnnotativeStates Annotative { get; set; }
-        public bool PaperOrientation { get; private set; }
 
-        public void SetPaperOrientation(bool value) => PaperOrientation = value;
+        // The stand-in does not keep the paper orientation.
+        public void SetPaperOrientation(bool value)
+        {
+        }
     }
 
     public class DimStyleTableRecord : SymbolTableRecord
     {
         public double Dimscale { get; set; } = 1;
-        public double Dimasz { get; set; } = 2.5;
-        public double Dimtxt { get; set; } = 2.5;
-        public double Dimexo { get; set; } = 0.625;
-        public double Dimexe { get; set; } = 1.25;
-        public double Dimgap { get; set; } = 0.625;
         public double Dimlfac { get; set; } = 1;
-        public int Dimdec { get; set; } = 2;
         public ObjectId Dimblk { get; set; }
         public ObjectId Dimtxsty { get; set; }
     }

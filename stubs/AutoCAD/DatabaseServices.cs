@@ -8,7 +8,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public enum OpenMode
     {
-        ForRead, ForWrite, ForNotify
+        ForRead, ForWrite
     }
 
     // Names the object directly: everything is kept in memory.
@@ -23,7 +23,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public static ObjectId Null => default;
         public bool IsNull => Target == null;
-        public bool IsValid => Target != null;
         public Database Database => Target?.Database;
 
         public DBObject GetObject(OpenMode mode)
@@ -42,7 +41,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public override int GetHashCode() => Target == null ? 0 : Target.GetHashCode();
     }
 
-    public class ObjectIdCollection : IEnumerable<ObjectId>
+    public class ObjectIdCollection
     {
         private readonly List<ObjectId> items = new List<ObjectId>();
 
@@ -51,12 +50,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             items.Add(id);
             return items.Count - 1;
         }
-
-        public int Count => items.Count;
-        public ObjectId this[int index] => items[index];
-        public bool Contains(ObjectId id) => items.Contains(id);
-        public IEnumerator<ObjectId> GetEnumerator() => items.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class DBObjectCollection : IEnumerable<DBObject>
@@ -69,58 +62,43 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return items.Count - 1;
         }
 
-        public int Count => items.Count;
         public DBObject this[int index] => items[index];
         public IEnumerator<DBObject> GetEnumerator() => items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public abstract class DBObject : IDisposable
+    public abstract class DBObject
     {
-        internal ObjectId Owner;
-
         public ObjectId ObjectId { get; private set; }
         public Database Database { get; private set; }
-        public bool IsNewObject { get; internal set; } = true;
-        public bool IsErased { get; private set; }
 
         public void UpgradeOpen() => Database?.CheckWrite();
-
-        public void Erase() => IsErased = true;
 
         public virtual object Clone()
         {
             DBObject copy = (DBObject)MemberwiseClone();
             copy.ObjectId = ObjectId.Null;
             copy.Database = null;
-            copy.Owner = ObjectId.Null;
-            copy.IsNewObject = true;
-            copy.IsErased = false;
             return copy;
         }
 
-        public void Dispose()
-        {
-        }
-
-        internal ObjectId Attach(Database database, ObjectId owner)
+        internal ObjectId Attach(Database database)
         {
             Database = database;
-            Owner = owner;
             ObjectId = new ObjectId(this);
             return ObjectId;
         }
     }
 
-    public class Database : IDisposable
+    public class Database
     {
         public Database(bool buildDefaultDrawing, bool noDocument)
         {
-            BlockTableId = new BlockTable().Attach(this, ObjectId.Null);
-            LayerTableId = new LayerTable().Attach(this, ObjectId.Null);
-            LinetypeTableId = new LinetypeTable().Attach(this, ObjectId.Null);
-            TextStyleTableId = new TextStyleTable().Attach(this, ObjectId.Null);
-            DimStyleTableId = new DimStyleTable().Attach(this, ObjectId.Null);
+            BlockTableId = new BlockTable().Attach(this);
+            LayerTableId = new LayerTable().Attach(this);
+            LinetypeTableId = new LinetypeTable().Attach(this);
+            TextStyleTableId = new TextStyleTable().Attach(this);
+            DimStyleTableId = new DimStyleTable().Attach(this);
             if (!buildDefaultDrawing)
             {
                 return;
@@ -131,22 +109,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
             {
                 LoadLineTypeFile(name, null);
             }
-            Clayer = Table(LayerTableId).Add(new LayerTableRecord
+            Table(LayerTableId).Add(new LayerTableRecord
             {
                 Name = "0",
                 Color = Color.FromColorIndex(ColorMethod.ByAci, 7),
                 LinetypeObjectId = Table(LinetypeTableId)["Continuous"]
             });
             Textstyle = Table(TextStyleTableId).Add(new TextStyleTableRecord { Name = "Standard", FileName = "txt.shx" });
-            Dimstyle = Table(DimStyleTableId).Add(new DimStyleTableRecord { Name = "Standard", Dimtxsty = Textstyle });
-            foreach (ObjectId tableId in new[] { BlockTableId, LayerTableId, LinetypeTableId, TextStyleTableId, DimStyleTableId })
-            {
-                tableId.Target.IsNewObject = false;
-                foreach (ObjectId id in Table(tableId))
-                {
-                    id.Target.IsNewObject = false;
-                }
-            }
+            Table(DimStyleTableId).Add(new DimStyleTableRecord { Name = "Standard", Dimtxsty = Textstyle });
         }
 
         public ObjectId BlockTableId { get; }
@@ -154,9 +124,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId LinetypeTableId { get; }
         public ObjectId TextStyleTableId { get; }
         public ObjectId DimStyleTableId { get; }
-        public ObjectId Clayer { get; set; }
         public ObjectId Textstyle { get; set; }
-        public ObjectId Dimstyle { get; set; }
         public TransactionManager TransactionManager { get; } = new TransactionManager();
 
         // The document whose drawing this is: its objects open for write only while it is locked
@@ -180,12 +148,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
             SymbolTable table = Table(LinetypeTableId);
             if (linetypeName != "*" && !table.Has(linetypeName))
             {
-                table.Add(new LinetypeTableRecord { Name = linetypeName, AsciiDescription = linetypeName });
+                table.Add(new LinetypeTableRecord { Name = linetypeName });
             }
-        }
-
-        public void Dispose()
-        {
         }
 
         private static SymbolTable Table(ObjectId id) => (SymbolTable)id.Target;
@@ -211,11 +175,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Transaction StartTransaction() => new Transaction();
     }
 
-    // Objects are live in memory: changes take effect at once, and Abort does not roll them back.
+    // Objects are live in memory: changes take effect at once, and nothing is rolled back.
     public class Transaction : IDisposable
     {
-        private readonly List<DBObject> added = new List<DBObject>();
-
         internal Transaction()
         {
         }
@@ -224,20 +186,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public void AddNewlyCreatedDBObject(DBObject obj, bool add)
         {
-            if (add)
-            {
-                added.Add(obj);
-            }
         }
 
         public void Commit()
         {
-            added.ForEach(o => o.IsNewObject = false);
-            added.Clear();
         }
 
-        public void Abort() => added.Clear();
-
-        public void Dispose() => Abort();
+        public void Dispose()
+        {
+        }
     }
 }

@@ -11,12 +11,12 @@ namespace Autodesk.AutoCAD.EditorInput
 {
     public enum PromptStatus
     {
-        None = 5000, OK = 5100, Cancel = -5002, Error = -5001
+        OK = 5100, Cancel = -5002, Error = -5001
     }
 
     public enum DxfCode
     {
-        Start = 0, LayerName = 8
+        Start = 0
     }
 
     public struct TypedValue
@@ -52,7 +52,6 @@ namespace Autodesk.AutoCAD.EditorInput
             this.ids = ids;
         }
 
-        public int Count => ids.Length;
         public ObjectId[] GetObjectIds() => (ObjectId[])ids.Clone();
     }
 
@@ -70,12 +69,11 @@ namespace Autodesk.AutoCAD.EditorInput
 
     public class PromptPointOptions
     {
+        // The stand-in shows no prompt: the message is not kept.
         public PromptPointOptions(string message)
         {
-            Message = message;
         }
 
-        public string Message { get; }
         public Point3d BasePoint { get; set; }
         public bool UseBasePoint { get; set; }
     }
@@ -124,9 +122,6 @@ namespace Autodesk.AutoCAD.EditorInput
         public EditorUserInteraction StartUserInteraction(System.Windows.Window window) => new EditorUserInteraction();
 
         public void WriteMessage(string message) => Console.Write(message);
-        public void WriteMessage(string format, params object[] args) => Console.Write(format, args);
-
-        public PromptSelectionResult GetSelection() => GetSelection(new SelectionFilter(new TypedValue[0]));
 
         // Stands in for the user picking: every entity of model space that the filter accepts.
         public PromptSelectionResult GetSelection(SelectionFilter filter)
@@ -140,10 +135,10 @@ namespace Autodesk.AutoCAD.EditorInput
                 : new PromptSelectionResult(PromptStatus.Error, null);
         }
 
-        // Only the entity type (0) and layer (8) codes are read; each is a comma-separated list of names with * and ? wildcards.
+        // Only the entity type (0) code is read: a comma-separated list of names with * and ? wildcards.
         private static bool Accepts(Entity entity, TypedValue value)
         {
-            string name = value.TypeCode == (short)DxfCode.Start ? DxfName(entity) : value.TypeCode == (short)DxfCode.LayerName ? entity.Layer : null;
+            string name = value.TypeCode == (short)DxfCode.Start ? DxfName(entity) : null;
             return name == null || Convert.ToString(value.Value).Split(',').Any(pattern =>
                 Regex.IsMatch(name, "^" + Regex.Escape(pattern.Trim()).Replace(@"\*", ".*").Replace(@"\?", ".") + "$", RegexOptions.IgnoreCase));
         }
@@ -156,7 +151,6 @@ namespace Autodesk.AutoCAD.EditorInput
             Polyline _ => "LWPOLYLINE",
             Region _ => "REGION",
             DBText _ => "TEXT",
-            MText _ => "MTEXT",
             BlockReference _ => "INSERT",
             Dimension _ => "DIMENSION",
             _ => ""

@@ -21,10 +21,7 @@ namespace Autodesk.AutoCAD.Geometry
         public double DistanceTo(Point3d point) => GetVectorTo(point).Length;
         public Vector3d GetVectorTo(Point3d point) => point - this;
         public Point3d TransformBy(Matrix3d transform) => transform.Apply(this);
-        public Point3d Add(Vector3d vector) => this + vector;
 
-        public static Point3d operator +(Point3d p, Vector3d v) => new Point3d(p.X + v.X, p.Y + v.Y, p.Z + v.Z);
-        public static Point3d operator -(Point3d p, Vector3d v) => new Point3d(p.X - v.X, p.Y - v.Y, p.Z - v.Z);
         public static Vector3d operator -(Point3d a, Point3d b) => new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static bool operator ==(Point3d a, Point3d b) => a.Equals(b);
         public static bool operator !=(Point3d a, Point3d b) => !a.Equals(b);
@@ -48,7 +45,6 @@ namespace Autodesk.AutoCAD.Geometry
         public static Point2d Origin => new Point2d(0, 0);
 
         public double GetDistanceTo(Point2d point) => Math.Sqrt((point.X - X) * (point.X - X) + (point.Y - Y) * (point.Y - Y));
-        public override string ToString() => FormattableString.Invariant($"({X},{Y})");
     }
 
     public struct Vector3d
@@ -71,13 +67,11 @@ namespace Autodesk.AutoCAD.Geometry
         public double Length => Math.Sqrt(X * X + Y * Y + Z * Z);
         public Vector3d GetNormal() => this * (1.0 / Length);
         public double DotProduct(Vector3d v) => X * v.X + Y * v.Y + Z * v.Z;
-        public Vector3d CrossProduct(Vector3d v) => new Vector3d(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X);
 
         public static Vector3d operator *(Vector3d v, double s) => new Vector3d(v.X * s, v.Y * s, v.Z * s);
         public static Vector3d operator *(double s, Vector3d v) => v * s;
         public static Vector3d operator -(Vector3d v) => new Vector3d(-v.X, -v.Y, -v.Z);
         public static Vector3d operator +(Vector3d a, Vector3d b) => new Vector3d(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
-        public static Vector3d operator -(Vector3d a, Vector3d b) => new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
     }
 
     // 4x4 affine matrix, row-major, acting on column vectors; default(Matrix3d) reads as the identity.
@@ -95,11 +89,6 @@ namespace Autodesk.AutoCAD.Geometry
         public static Matrix3d Identity => Linear(1, 0, 0, 0, 1, 0, 0, 0, 1, new Vector3d(0, 0, 0));
 
         public static Matrix3d Displacement(Vector3d vector) => Linear(1, 0, 0, 0, 1, 0, 0, 0, 1, vector);
-
-        public static Matrix3d Scaling(double scale, Point3d center)
-        {
-            return Linear(scale, 0, 0, 0, scale, 0, 0, 0, scale, (center - Point3d.Origin) * (1 - scale));
-        }
 
         // Rodrigues' formula about the axis through center.
         public static Matrix3d Rotation(double angle, Vector3d axis, Point3d center)
@@ -147,10 +136,9 @@ namespace Autodesk.AutoCAD.Geometry
             this[1, 0] * v.X + this[1, 1] * v.Y + this[1, 2] * v.Z,
             this[2, 0] * v.X + this[2, 1] * v.Y + this[2, 2] * v.Z);
 
-        // Helpers for entities lying in the XY plane: uniform scale, rotation about Z, and whether XY is mirrored.
+        // Helpers for entities lying in the XY plane: uniform scale and rotation about Z.
         internal double ScaleFactor => Apply(Vector3d.XAxis).Length;
         internal double Angle => Math.Atan2(Apply(Vector3d.XAxis).Y, Apply(Vector3d.XAxis).X);
-        internal bool Mirrors => Apply(Vector3d.XAxis).CrossProduct(Apply(Vector3d.YAxis)).Z < 0;
     }
 
     public struct CoordinateSystem3d
@@ -165,7 +153,6 @@ namespace Autodesk.AutoCAD.Geometry
         public Point3d Origin { get; }
         public Vector3d Xaxis { get; }
         public Vector3d Yaxis { get; }
-        public Vector3d Zaxis => Xaxis.CrossProduct(Yaxis);
     }
 
     public struct Extents3d
@@ -183,12 +170,6 @@ namespace Autodesk.AutoCAD.Geometry
         {
             MinPoint = new Point3d(Math.Min(MinPoint.X, p.X), Math.Min(MinPoint.Y, p.Y), Math.Min(MinPoint.Z, p.Z));
             MaxPoint = new Point3d(Math.Max(MaxPoint.X, p.X), Math.Max(MaxPoint.Y, p.Y), Math.Max(MaxPoint.Z, p.Z));
-        }
-
-        public void AddExtents(Extents3d extents)
-        {
-            AddPoint(extents.MinPoint);
-            AddPoint(extents.MaxPoint);
         }
     }
 }
