@@ -96,7 +96,7 @@ namespace obsaNex {
       // When T1 is at or below 0.1, Lambda1 and Lambda2 shape the curve; otherwise Lambda3 and
       // Lambda4 do.
       if(T1 <= 0.1) {
-        if(T1 <= (2 * Tg / 10)) {
+        if(T1 <= (Tg / 10)) {
           geta1 = AlphaMax * (10 * T1 / Tg + Lambda1 * (1 - 10 * T1 / Tg));
         } else if(T1 <= Tg) {
           geta1 = AlphaMax;
@@ -112,7 +112,7 @@ namespace obsaNex {
           geta1 = AlphaMax * Math.Pow((Tg / Ts), Gamma) * (Eta2 * (5 - Ts) / (5 - Ts) + (1 - Eta2)) * (1 - Lambda2) + Lambda2 * AlphaMax;
         }
       } else {
-        if(T1 <= 2 * Tg / 10) {
+        if(T1 <= Tg / 10) {
           geta1 = AlphaMax * (10 * T1 / Tg + Lambda3 * (1 - 10 * T1 / Tg));
         } else if(T1 <= Tg) {
           geta1 = AlphaMax;

@@ -196,7 +196,7 @@ namespace obsaNex {
       OutFontWidthData? value = DBHelper.Instance.FontModifyValue.Get(TextEntityDbId.GetModelFontHeight(2, (double)data.Width, (double)data.Height), eTextStyleType.微软雅黑);
       int WordTotalSize = HorizonWord(this, new Point3d(0, 0, 0), "脚注①：确定区段地震影响系数，应根据地貌特征采用相应的地形条件系数或增大系数η进行调整；平坦或缓丘、凸包、山间盆地等取1.0；山峰远离不大于1.0；忏崖带边比不大于1.0。向上悬挑2倍高度，应考虑放大效应。", TextHorizontalMode.TextLeft, TextVerticalMode.TextBase, eTextStyleType.微软雅黑).X.Max(t => t);
       int xSize = new CadPackage().GetTextSize(0.01, "T", eTextStyleType.建筑);
-      eWord eWord = new eWord(this, xSize, value, ["脚注①：确定区段地震影响系数，应根据地貌特征采用相应的地形条件系数或增大系数η进行调整；平坦或缓丘、凸包、山间盆地等取1.0；山峰远离不大于1.0；忏崖带边比不大于1.0。"],
+      eWord eWord = new eWord(this, xSize, value, ["脚注①：确定区段地震影响系数，应根据地貌特征采用相应的地形条件系数或增大系数η进行调整；平坦或缓丘、凸包、山间盆地等取1.0；山峰远离不大于1.0；忏崖带边比不大于1.0。向上悬挑2倍高度，应考虑放大效应。"],
       eTextStyleType.微软雅黑,
       TextHorizontalMode.TextLeft,
       TextVerticalMode.TextBase,

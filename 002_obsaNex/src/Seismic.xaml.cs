@@ -53,7 +53,7 @@ namespace obsaNex
             else SeismicCoefficient.M.Thumb0.Visibility = Visibility.Hidden;
             // Checked is used below as a child index, so the method stops when GridForPaths has
             // too few children for it. A null Checked is treated as 10.
-            if (GridForPaths.Children.Count < MSeismic.GetInstance().Checked.NotNull(10)) return;
+            if (GridForPaths.Children.Count <= MSeismic.GetInstance().Checked.NotNull(10)) return;
             StackPanel bb;
             // All panels are collapsed first, so that only the selected one is left visible
             // afterwards; the RadioButton among them is not a panel and stays.

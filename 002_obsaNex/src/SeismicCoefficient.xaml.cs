@@ -108,8 +108,9 @@ namespace obsaNex
         private void Height_TextChanged(object sender, TextChangedEventArgs e)
         {
             // KKZ = 3.12 * (h/15)^0.338, clamped to [0, 3] and rounded to 4 places. Example: h =
-            // 15 gives 3.12, which is capped at 3.0. Non-numeric text throws.
-            SeismicCoefficient.M.CA.KKZ = Math.Round(Math.Min(Math.Max((Math.Pow((double.Parse((sender as TextBox).Text) / 15), 2 * 0.169)) * 3.12, 0.0000), 3.0000), 4);
+            // 15 gives 3.12, which is capped at 3.0. Non-numeric text leaves KKZ as it is.
+            if (!double.TryParse((sender as TextBox).Text, out double h)) return;
+            SeismicCoefficient.M.CA.KKZ = Math.Round(Math.Min(Math.Max((Math.Pow((h / 15), 2 * 0.169)) * 3.12, 0.0000), 3.0000), 4);
         }
         private void ClearRadio_Click(object sender, RoutedEventArgs e)
         {

@@ -74,8 +74,10 @@ namespace obsaNex
                     Wind.M.Tmin = jlist[4].ToString();
                     Wind.M.Tmax = jlist[5].ToString();
                     // R = (Height/10)/3, clamped to [1, 1.5]. Example: Height 60 gives 2, which is
-                    // capped at 1.5. Any height of 30 or below gives 1.
-                    Wind.M.R = Math.Round(Math.Min(Math.Max((double.Parse(Wind.M.Height) / 10) / 3.0, 1.0), 1.5), 4);
+                    // capped at 1.5. Any height of 30 or below gives 1. A height that is not a number
+                    // leaves R, WR and SR as they are.
+                    if (!double.TryParse(Wind.M.Height, out double height)) return;
+                    Wind.M.R = Math.Round(Math.Min(Math.Max((height / 10) / 3.0, 1.0), 1.5), 4);
                     Wind.M.E34();
                 }
             }

@@ -61,8 +61,10 @@ namespace obsaNex.Tests
 
         [Theory]
         [InlineData(0.02, 0.4, 0.116)]
+        [InlineData(0.015, 0.1, 0.16)]
         [InlineData(0.09, 0.4, 0.16)]
-        [InlineData(0.12, 0.75, 0.213)]
+        [InlineData(0.11, 2, 0.12)]
+        [InlineData(0.12, 0.75, 0.16)]
         [InlineData(0.3, 0.4, 0.16)]
         [InlineData(0.8, 0.4, 0.119)]
         [InlineData(3, 0.4, 0.079)]
