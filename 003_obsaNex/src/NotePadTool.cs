@@ -20,17 +20,17 @@ namespace obsaNex
         /// <param name="content"></param>
         public static void NewNotePad(this string content, string title)
         {
-            System.Diagnostics.Process myProcess = System.Diagnostics.Process.Start("notepad");
+            using System.Diagnostics.Process myProcess = System.Diagnostics.Process.Start("notepad");
 
             myProcess.WaitForInputIdle();
 
-            IntPtr iptr0 = FindWindowEx(IntPtr.Zero, IntPtr.Zero, "Notepad", null);
+            IntPtr iptr0 = myProcess.MainWindowHandle;
 
             if (iptr0 == IntPtr.Zero)
             {
                 //当没找到时进行重试
                 myProcess.WaitForInputIdle();
-                iptr0 = FindWindowEx(IntPtr.Zero, IntPtr.Zero, "Notepad", null);
+                iptr0 = myProcess.MainWindowHandle;
             }
 
             IntPtr iptr1 = FindWindowEx(iptr0, IntPtr.Zero, "Edit", null);
