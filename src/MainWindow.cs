@@ -13,6 +13,13 @@ namespace obsaNex
 		/// </summary>
 		public static MainModel Model;
 
+		static MainWindow()
+		{
+			// The static constructor runs once, before first use of MainWindow, so Model is shared
+			// by every window instance and exists even before any window is created.
+			Model = new MainModel();
+		}
+
 		private About about;
 
 		private bool isOpen;
