@@ -15,23 +15,23 @@ namespace obsaNex
     /// </summary>
     public partial class SeismicCoefficient : UserControl
     {
-        int listen = 0;
+        int modeChecks = 0;
         int scaleState = 0;
         public static MSeismicCoefficient M => MainWindow.Model.MSeismicCoefficient;
         Canvas CanvasChecked;
         /// <summary>
         /// Children added to GridForPaths by the current mode.
         /// </summary>
-        List<UIElement> acconfine = new List<UIElement>();
-        int zqrDepth;
+        List<UIElement> figureTexts = new List<UIElement>();
+        int lastFixedChild;
         int AngleInt;
         Transform RotateTransforms;
         Point oldP;
         /// <summary>
         /// Opacity of the image, changed by the wheel.
         /// </summary>
-        double progressBar = 1.0;
-        int RowsIntegral, ColsIntegral, Kfbv, Komb_planeAndElev;
+        double imageOpacity = 1.0;
+        int overlayRow, overlayColumn, canvasRow, canvasColumn;
         public SeismicCoefficient()
         {
             InitializeComponent();
@@ -48,7 +48,7 @@ namespace obsaNex
         /// <summary>
         /// Turns the diagram by the thumb's rotation.
         /// </summary>
-        void AlphaUpRotate()
+        void RotateImage()
         {
             ImageEffect.RenderTransform = RotateTransforms;
         }
@@ -62,7 +62,7 @@ namespace obsaNex
         /// <summary>
         /// Moves the grid's ChinaGrid overlay to that cell.
         /// </summary>
-        void MovePosition(int row, int column, Grid grid)
+        void MoveOverlay(int row, int column, Grid grid)
         {
             foreach (var overlay in grid.Children.OfType<ChinaGrid.AlphaChinaGrid>())
             {
@@ -73,7 +73,7 @@ namespace obsaNex
         /// <summary>
         /// Moves the grid's thumb canvas to that cell.
         /// </summary>
-        void MovePosKomb(int row, int column, Grid grid)
+        void MoveCanvas(int row, int column, Grid grid)
         {
             foreach (var canvas in grid.Children.OfType<Canvas>())
             {
@@ -82,26 +82,26 @@ namespace obsaNex
             }
         }
         /// <summary>
-        /// Lists the curve's figures after the fixed children of GridForPaths; zqrDepth is the last
-        /// fixed child, so Mode_Checked removes them again.
+        /// Lists the curve's figures after the fixed children of GridForPaths; lastFixedChild is the
+        /// last fixed child, so Mode_Checked removes them again.
         /// </summary>
-        void ChangeAcconfines()
+        void ShowFigures()
         {
-            foreach (var old in acconfine)
+            foreach (var old in figureTexts)
                 GridForPaths.Children.Remove(old);
-            acconfine.Clear();
-            zqrDepth = GridForPaths.Children.Count - 1;
+            figureTexts.Clear();
+            lastFixedChild = GridForPaths.Children.Count - 1;
             foreach (var text in new[] { "γ = " + M.Gamma, "η1 = " + M.Eta1, "η2 = " + M.Eta2, "α1 = " + M.Alpha1 })
             {
                 var line = new TextBlock { Text = text };
-                acconfine.Add(line);
+                figureTexts.Add(line);
                 GridForPaths.Children.Add(line);
             }
         }
         /// <summary>
         /// Scales the diagram.
         /// </summary>
-        void DoT(double scale)
+        void ScaleImage(double scale)
         {
             ImageEffect.LayoutTransform = new ScaleTransform(scale, scale);
         }
@@ -145,27 +145,27 @@ namespace obsaNex
                 this.Thumb0.Style = TryFindResource("PothumbStyle") as Style;
             }
             // The first call only counts itself, because nothing has been added yet. Later calls
-            // remove the previously added acconfine children, working from the highest index down.
-            if (listen != 0)
+            // remove the previously added figure texts, working from the highest index down.
+            if (modeChecks != 0)
             {
                 if (MSeismic.GetInstance().Checked == 10 | MSeismic.GetInstance().Checked == 0)
                 {
-                    // The removal base depends on mode. Modes 10 and 0 start from zqrDepth and
+                    // The removal base depends on mode. Modes 10 and 0 start from lastFixedChild and
                     // then reset it to 0. Other modes start from a fixed 4.
-                    for (int i = 0; i < acconfine.Count; i++)
-                        GridForPaths.Children.RemoveAt(zqrDepth + acconfine.Count - i);
-                    acconfine.Clear();
-                    zqrDepth = 0;
+                    for (int i = 0; i < figureTexts.Count; i++)
+                        GridForPaths.Children.RemoveAt(lastFixedChild + figureTexts.Count - i);
+                    figureTexts.Clear();
+                    lastFixedChild = 0;
                 }
                 else
                 {
-                    for (int i = 0; i < acconfine.Count; i++)
-                        GridForPaths.Children.RemoveAt(4 + acconfine.Count - i);
-                    acconfine.Clear();
-                    zqrDepth = 4;
+                    for (int i = 0; i < figureTexts.Count; i++)
+                        GridForPaths.Children.RemoveAt(4 + figureTexts.Count - i);
+                    figureTexts.Clear();
+                    lastFixedChild = 4;
                 }
             }
-            listen++;
+            modeChecks++;
         }
         private void Layout_Checked(object sender, RoutedEventArgs e)
         {
@@ -186,7 +186,7 @@ namespace obsaNex
         }
         private void Thumb_DragDelta(object sender, DragDeltaEventArgs e)
         {
-            AlphaUpRotate();
+            RotateImage();
         }
         private void Thumb_DragStarted(object sender, DragStartedEventArgs e)
         {
@@ -197,10 +197,8 @@ namespace obsaNex
         {
             var newPoint = Mouse.GetPosition(this);
 
-            Point p1 = new Point();
-            p1 = newPoint;
-            Point p0 = new Point();
-            p0 = oldP;
+            Point p1 = newPoint;
+            Point p0 = oldP;
             // Only i == 1 runs the body before the break, so the loop executes once.
             for (int i = 1; i <= 180; i++)
             {
@@ -221,12 +219,11 @@ namespace obsaNex
                     var first = ((int)((Math.Abs(angle) - 1) / 90)) * 45;
                     var second = ((Math.Abs(angle) - 1) % 90) / 45;
                     AngleInt = (int)(first + second + fuhao);
-                    double angle2 = -angle;
-                    RotateTransforms = new RotateTransform(angle2 - 0);
+                    RotateTransforms = new RotateTransform(-angle);
                     break;
                 }
             }
-            AlphaUpRotate();
+            RotateImage();
         }
         private void Grid_MouseDown(object sender, MouseButtonEventArgs e)
         {
@@ -243,13 +240,13 @@ namespace obsaNex
                 else if (operation.Children.Count > 9)
                 {
                     // Both move calls require more than nine children in Grid0.
-                    MovePosition(RowsIntegral, ColsIntegral, operation);
-                    MovePosKomb(Kfbv, Komb_planeAndElev, operation);
+                    MoveOverlay(overlayRow, overlayColumn, operation);
+                    MoveCanvas(canvasRow, canvasColumn, operation);
                     // Acconfines are only recomputed when there is existing depth or when mode 10
                     // is active.
-                    if (zqrDepth != 0 | MSeismic.GetInstance().Checked == 10)
+                    if (lastFixedChild != 0 | MSeismic.GetInstance().Checked == 10)
                     {
-                        ChangeAcconfines();
+                        ShowFigures();
                     }
                 }
             }
@@ -259,23 +256,23 @@ namespace obsaNex
             if (e.Delta > 0)
             {
                 // Opacity goes up in 0.1 steps and is clamped to the range [0.2, 1.2].
-                progressBar += 0.1;
-                if (progressBar >= 1.2) progressBar = 1.2;
-                ImageEffect.Opacity = progressBar;
+                imageOpacity += 0.1;
+                if (imageOpacity >= 1.2) imageOpacity = 1.2;
+                ImageEffect.Opacity = imageOpacity;
             }
             else if (e.Delta < 0)
             {
-                progressBar -= 0.1;
-                if (progressBar < 0.2) progressBar = 0.2;
-                ImageEffect.Opacity = progressBar;
+                imageOpacity -= 0.1;
+                if (imageOpacity < 0.2) imageOpacity = 0.2;
+                ImageEffect.Opacity = imageOpacity;
             }
         }
         private void Reset_Click(object sender, RoutedEventArgs e)
         {
-            // DoT(0.8) runs only after a scale-up, and then the state goes back to 0.
+            // ScaleImage(0.8) runs only after a scale-up, and then the state goes back to 0.
             if (scaleState == 1)
             {
-                DoT(0.8);
+                ScaleImage(0.8);
                 scaleState = 0;
             }
         }

@@ -11,7 +11,7 @@ namespace obsaNex
     /// </summary>
     public partial class TerrainFactor : UserControl
     {
-        int count = 0;
+        int scaleState = 0;
         public static MTerrainFactor M => MainWindow.Model.MTerrainFactor;
         Point oldP;
         int mAngleInt;
@@ -22,14 +22,14 @@ namespace obsaNex
         /// <summary>
         /// Scales the diagram.
         /// </summary>
-        void FXh(double scale)
+        void ScaleImage(double scale)
         {
             Image0.LayoutTransform = new ScaleTransform(scale, scale);
         }
         /// <summary>
         /// Turns the diagram by the model's rotation.
         /// </summary>
-        void MS()
+        void RotateImage()
         {
             Image0.RenderTransform = M.RotateTransforms;
         }
@@ -39,32 +39,30 @@ namespace obsaNex
         }
         private void Scale05_Click(object sender, RoutedEventArgs e)
         {
-            // count records the chosen scale: 0 for 0.5 and 1 for 0.8.
-            FXh(0.5);
-            count = 0;
+            // scaleState records the chosen scale: 0 for 0.5 and 1 for 0.8.
+            ScaleImage(0.5);
+            scaleState = 0;
         }
         private void Scale08_Click(object sender, RoutedEventArgs e)
         {
-            FXh(0.8);
-            count = 1;
+            ScaleImage(0.8);
+            scaleState = 1;
         }
         private void Thumb_DragDelta(object sender, DragDeltaEventArgs e)
         {
-            MS();
+            RotateImage();
         }
         private void Thumb_DragStarted(object sender, DragStartedEventArgs e)
         {
             oldP = Mouse.GetPosition(this);
-            MS();
+            RotateImage();
         }
         private void Thumb_DragCompleted(object sender, DragCompletedEventArgs e)
         {
             var newPoint = Mouse.GetPosition(this);
 
-            Point p1 = new Point();
-            p1 = newPoint;
-            Point p0 = new Point();
-            p0 = oldP;
+            Point p1 = newPoint;
+            Point p0 = oldP;
             // The loop body runs once, with i = 1, and then breaks.
             for (int i = 1; i <= 180; i++)
             {
@@ -83,13 +81,12 @@ namespace obsaNex
                     var first = ((int)((Math.Abs(angle) - 1) / 90)) * 45;
                     var second = ((Math.Abs(angle) - 1) % 90) / 45;
                     mAngleInt = (int)(first + second + fuhao);
-                    double angle2 = -angle;
-                    TerrainFactor.M.RotateTransforms = new RotateTransform(angle2 - 0);
+                    TerrainFactor.M.RotateTransforms = new RotateTransform(-angle);
                     break;
                 }
             }
-            // MS() runs after the rotation is set, so the redraw uses the new transform.
-            MS();
+            // RotateImage() runs after the rotation is set, so the redraw uses the new transform.
+            RotateImage();
         }
         private void Grid_MouseDown(object sender, MouseButtonEventArgs e)
         {
