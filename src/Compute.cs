@@ -16,9 +16,10 @@ namespace obsaNex
     public static class Compute
     {
         /// <summary>
-        /// The combination list; item 1's Tag holds the terrain entry read by MWind.E34.
+        /// The combination list; item 1's Tag holds the terrain entry read by
+        /// MWind.PressureHeightFactor.
         /// </summary>
-        public static ItemsControl _zb;
+        public static ItemsControl CombinationList;
 
         /// <summary>
         /// Splits a stored entry into its fields.

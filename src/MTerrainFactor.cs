@@ -72,7 +72,7 @@ namespace obsaNex {
     /// <summary>
     /// 输入改变后重算模型的地形系数
     /// </summary>
-    public static void F31() {
+    public static void Recalculate() {
       MainWindow.Model.MTerrainFactor.Read();
     }
     /// <summary>

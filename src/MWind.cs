@@ -64,17 +64,17 @@ namespace obsaNex
         public string SR { get; set; }
         #endregion
         #region 风压高度变化系数
-        public void E34()
+        public void PressureHeightFactor()
         {
             // 安全访问：避免直接 ListBox[1]
-            if (Compute._zb == null || Compute._zb.Items.Count <= 1)
+            if (Compute.CombinationList == null || Compute.CombinationList.Items.Count <= 1)
             {
                 // Every failure path writes the same prompt into both outputs, so the UI never
                 // keeps showing stale numbers.
                 WR = SR = "请先设置组合表";
                 return;
             }
-            var lbItem = Compute._zb.Items[1] as ListBoxItem;
+            var lbItem = Compute.CombinationList.Items[1] as ListBoxItem;
             if (lbItem == null)
             {
                 WR = SR = "请先设置组合表";
@@ -90,27 +90,27 @@ namespace obsaNex
                 return;
             }
 
-            string promptm;
-            double min, max, fcarvn;
+            string terrainCategory;
+            double min, max, heightRatio;
 
             try
             {
                 // A null entry falls back to category D, and the value is upper-cased before it is
                 // passed on to MultiMinMaxZ.
-                promptm = (raw[1]?.ToString() ?? "D").ToUpper(); // 默认 D
-                string fcar = raw[2]?.ToString() ?? "1.0";
+                terrainCategory = (raw[1]?.ToString() ?? "D").ToUpper(); // 默认 D
+                string alpha = raw[2]?.ToString() ?? "1.0";
                 // When an entry is null, the defaults 55 and 140 are used. The text is parsed with
                 // the invariant culture, so a decimal comma throws and ends up in the catch below.
                 min = double.Parse(raw[3]?.ToString() ?? "55", CultureInfo.InvariantCulture);
                 max = double.Parse(raw[4]?.ToString() ?? "140", CultureInfo.InvariantCulture);
-                double minh = Compute.MultiMinMaxZ(min, max, promptm);
-                // Height over minh is clamped to [1, 2.9999] and rounded to 4 places. Example:
-                // Height 5 with minh 10 gives 0.5, which is raised to 1.0.
-                fcarvn = Math.Round(Math.Min(Math.Max(double.Parse(Height) / minh, 1.0000), 2.9999), 4);
-                // WR = (Height/10)^(2*fcar) * fcarvn. Example: Height 20, fcar 0.15 and fcarvn 1
-                // give 2^0.3, about 1.2311. SR uses the same formula.
-                WR = Math.Round((1 * 1 * Math.Pow(double.Parse(Height) / 10, 2 * double.Parse(fcar)) * fcarvn), 4).ToString();
-                SR = Math.Round((1 * Math.Pow(double.Parse(Height) / 10, 2 * double.Parse(fcar)) * fcarvn), 4).ToString();
+                double constantHeight = Compute.MultiMinMaxZ(min, max, terrainCategory);
+                // Height over constantHeight is clamped to [1, 2.9999] and rounded to 4 places.
+                // Example: Height 5 with constantHeight 10 gives 0.5, which is raised to 1.0.
+                heightRatio = Math.Round(Math.Min(Math.Max(double.Parse(Height) / constantHeight, 1.0000), 2.9999), 4);
+                // WR = (Height/10)^(2*alpha) * heightRatio. Example: Height 20, alpha 0.15 and
+                // heightRatio 1 give 2^0.3, about 1.2311. SR uses the same formula.
+                WR = Math.Round((1 * 1 * Math.Pow(double.Parse(Height) / 10, 2 * double.Parse(alpha)) * heightRatio), 4).ToString();
+                SR = Math.Round((1 * Math.Pow(double.Parse(Height) / 10, 2 * double.Parse(alpha)) * heightRatio), 4).ToString();
             }
             catch (Exception ex)
             {

@@ -35,7 +35,7 @@ namespace obsaNex
         }
         private void Input_TextChanged(object sender, TextChangedEventArgs e)
         {
-            MTerrainFactor.F31();
+            MTerrainFactor.Recalculate();
         }
         private void Scale05_Click(object sender, RoutedEventArgs e)
         {

@@ -15,7 +15,7 @@ namespace obsaNex
         {
             InitializeComponent();
             fLib.Selections = CitiesListBox.SelectedItems;
-            Compute._zb = CombinationList;
+            Compute.CombinationList = CombinationList;
         }
         private void GridForPaths_MouseDown(object sender, MouseButtonEventArgs e)
         {
@@ -78,7 +78,7 @@ namespace obsaNex
                     // leaves R, WR and SR as they are.
                     if (!double.TryParse(Wind.M.Height, out double height)) return;
                     Wind.M.R = Math.Round(Math.Min(Math.Max((height / 10) / 3.0, 1.0), 1.5), 4);
-                    Wind.M.E34();
+                    Wind.M.PressureHeightFactor();
                 }
             }
         }
