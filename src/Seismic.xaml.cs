@@ -39,7 +39,7 @@ namespace obsaNex
         private void Selection_Changed(object sender, SelectionChangedEventArgs e)
         {
             if (e.AddedItems.Count == 0) return;
-            var path = eBlock.LocalBlockNameEvent(MSeismic.GetInstance().PgEBlockName);
+            var blockId = eBlock.FindBlock(MSeismic.GetInstance().PgEBlockName);
             var pgPoint = MSeismic.GetInstance().PgBasePoint;
             // FirstOrDefault returns null when the grid holds no AlphaChinaGrid, and the next line
             // then throws.
@@ -54,28 +54,28 @@ namespace obsaNex
             // Checked is used below as a child index, so the method stops when GridForPaths has
             // too few children for it. A null Checked is treated as 10.
             if (GridForPaths.Children.Count <= MSeismic.GetInstance().Checked.NotNull(10)) return;
-            StackPanel bb;
+            StackPanel panel;
             // All panels are collapsed first, so that only the selected one is left visible
             // afterwards; the RadioButton among them is not a panel and stays.
             for (int i = 0; i < GridForPaths.Children.Count; i++)
             {
-                if ((bb = GridForPaths.Children[i] as StackPanel) != null) bb.Visibility = Visibility.Collapsed;
+                if ((panel = GridForPaths.Children[i] as StackPanel) != null) panel.Visibility = Visibility.Collapsed;
             }
-            bb = (GridForPaths.Children[MSeismic.GetInstance().Checked.NotNull(10)] as StackPanel);
-            bb.Visibility = Visibility.Visible;
+            panel = (GridForPaths.Children[MSeismic.GetInstance().Checked.NotNull(10)] as StackPanel);
+            panel.Visibility = Visibility.Visible;
             var fGetPoints = new fGetPoint
             {
                 PointX = pgPoint.X,
                 PointY = pgPoint.Y,
                 PointZ = pgPoint.Z,
-                GivenEnt = path
+                GivenEnt = blockId
             };
-            if (path.IsNull) return;
+            if (blockId.IsNull) return;
             // A prompt from the modeless window runs inside the window's user interaction.
             Editor editor = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Editor;
             using (EditorUserInteraction interaction = editor.StartUserInteraction(Window.GetWindow(this)))
             {
-                fGetPoints.befPointForShape100();
+                fGetPoints.InsertAtPickedPoint();
                 interaction.End();
             }
         }

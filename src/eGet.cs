@@ -24,7 +24,7 @@ namespace eGet
         /// The block of that name in the working drawing; ObjectId.Null when it has none or no
         /// name is given.
         /// </summary>
-        public static ObjectId LocalBlockNameEvent(string blockName)
+        public static ObjectId FindBlock(string blockName)
         {
             if (string.IsNullOrEmpty(blockName))
             {
@@ -56,7 +56,7 @@ namespace eGet
         /// <summary>
         /// A cancelled pick places nothing.
         /// </summary>
-        public void befPointForShape100()
+        public void InsertAtPickedPoint()
         {
             if (GivenEnt.IsNull)
             {

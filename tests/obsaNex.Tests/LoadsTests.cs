@@ -48,15 +48,15 @@ namespace obsaNex.Tests
             picks.Enqueue(new Point3d(3, 4, 0));
 
             // No block chosen: nothing asked, nothing placed; then the pick, then a cancelled one.
-            new fGetPoint { GivenEnt = eBlock.LocalBlockNameEvent("") }.befPointForShape100();
+            new fGetPoint { GivenEnt = eBlock.FindBlock("") }.InsertAtPickedPoint();
             Assert.Single(picks);
-            var county = new fGetPoint { PointX = 1, PointY = 1, GivenEnt = eBlock.LocalBlockNameEvent("LoadsTestsMark") };
-            county.befPointForShape100();
-            county.befPointForShape100();
+            var county = new fGetPoint { PointX = 1, PointY = 1, GivenEnt = eBlock.FindBlock("LoadsTestsMark") };
+            county.InsertAtPickedPoint();
+            county.InsertAtPickedPoint();
 
             BlockReference placed = ModelSpace().OfType<BlockReference>().Single(r => r.Name == "LoadsTestsMark");
             Assert.Equal(new Point3d(3, 4, 0), placed.Position);
-            Assert.True(eBlock.LocalBlockNameEvent("NoSuchBlock").IsNull);
+            Assert.True(eBlock.FindBlock("NoSuchBlock").IsNull);
         }
 
         [Theory]
