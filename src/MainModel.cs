@@ -35,8 +35,7 @@ namespace obsaNex
 			set
 			{
 				this.hasNewVersion = value;
-				bool flag = value;
-				if (flag)
+				if (value)
 				{
 					this.RaisePropertyChanged(new PropertyChangedEventArgs("HasNewVersion"));
 				}
@@ -53,15 +52,13 @@ namespace obsaNex
 			// Clamped to 0..100, e.g. 150 becomes 100 and -5 becomes 0.
 			set
 			{
-				bool flag = value > 100;
-				if (flag)
+				if (value > 100)
 				{
 					this.pbValue = 100;
 				}
 				else
 				{
-					bool flag2 = value < 0;
-					if (flag2)
+					if (value < 0)
 					{
 						this.pbValue = 0;
 					}
@@ -134,8 +131,7 @@ namespace obsaNex
 			// A change of sub-tab shows the progress bar; setting the same value does nothing.
 			set
 			{
-				bool flag = this.tabItemSubSelect != value;
-				if (flag)
+				if (this.tabItemSubSelect != value)
 				{
 					this.tabItemSubSelect = value;
 					this.IsPBVisible = true;

@@ -17,16 +17,14 @@ namespace obsaNex
 		/// </summary>
 		public static double[] Interpolation2(double[] A, double[] B, double a)
 		{
-			bool flag = a == 0.0;
 			double[] result;
-			if (flag)
+			if (a == 0.0)
 			{
 				result = A;
 			}
 			else
 			{
-				bool flag2 = a == 1.0;
-				if (flag2)
+				if (a == 1.0)
 				{
 					result = B;
 				}

@@ -24,20 +24,20 @@ namespace obsaNex
 
             myProcess.WaitForInputIdle();
 
-            IntPtr iptr0 = myProcess.MainWindowHandle;
+            IntPtr window = myProcess.MainWindowHandle;
 
-            if (iptr0 == IntPtr.Zero)
+            if (window == IntPtr.Zero)
             {
                 //当没找到时进行重试
                 myProcess.WaitForInputIdle();
-                iptr0 = myProcess.MainWindowHandle;
+                window = myProcess.MainWindowHandle;
             }
 
-            IntPtr iptr1 = FindWindowEx(iptr0, IntPtr.Zero, "Edit", null);
+            IntPtr edit = FindWindowEx(window, IntPtr.Zero, "Edit", null);
 
-            int i2 = SendMessage(iptr1, 0x000C, 0, content);
+            SendMessage(edit, 0x000C, 0, content);
 
-            SetWindowText(iptr0, title);
+            SetWindowText(window, title);
         }
     }
 }
