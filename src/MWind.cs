@@ -97,12 +97,12 @@ namespace obsaNex
             {
                 // A null entry falls back to category D, and the value is upper-cased before it is
                 // passed on to MultiMinMaxZ.
-                terrainCategory = (raw[1]?.ToString() ?? "D").ToUpper(); // 默认 D
-                string alpha = raw[2]?.ToString() ?? "1.0";
+                terrainCategory = (raw[1] ?? "D").ToUpper(); // 默认 D
+                string alpha = raw[2] ?? "1.0";
                 // When an entry is null, the defaults 55 and 140 are used. The text is parsed with
                 // the invariant culture, so a decimal comma throws and ends up in the catch below.
-                min = double.Parse(raw[3]?.ToString() ?? "55", CultureInfo.InvariantCulture);
-                max = double.Parse(raw[4]?.ToString() ?? "140", CultureInfo.InvariantCulture);
+                min = double.Parse(raw[3] ?? "55", CultureInfo.InvariantCulture);
+                max = double.Parse(raw[4] ?? "140", CultureInfo.InvariantCulture);
                 double constantHeight = Compute.MultiMinMaxZ(min, max, terrainCategory);
                 // Height over constantHeight is clamped to [1, 2.9999] and rounded to 4 places.
                 // Example: Height 5 with constantHeight 10 gives 0.5, which is raised to 1.0.
@@ -130,15 +130,15 @@ namespace obsaNex
             this.ChinaWindData = new ChinaWindData();
             // Data[0][0] is the first city of the first province. Column order in its row is W10,
             // W50, W100, Tmin, Tmax, S10, S50, S100, Partition, starting at index 1.
-            this.W10 = this.ChinaWindData.Data[0][0][1].ToString();
-            this.W50 = this.ChinaWindData.Data[0][0][2].ToString();
-            this.W100 = this.ChinaWindData.Data[0][0][3].ToString();
-            this.Tmin = this.ChinaWindData.Data[0][0][4].ToString();
-            this.Tmax = this.ChinaWindData.Data[0][0][5].ToString();
-            this.S10 = this.ChinaWindData.Data[0][0][6].ToString();
-            this.S50 = this.ChinaWindData.Data[0][0][7].ToString();
-            this.S100 = this.ChinaWindData.Data[0][0][8].ToString();
-            this.Partition = this.ChinaWindData.Data[0][0][9].ToString();
+            this.W10 = this.ChinaWindData.Data[0][0][1];
+            this.W50 = this.ChinaWindData.Data[0][0][2];
+            this.W100 = this.ChinaWindData.Data[0][0][3];
+            this.Tmin = this.ChinaWindData.Data[0][0][4];
+            this.Tmax = this.ChinaWindData.Data[0][0][5];
+            this.S10 = this.ChinaWindData.Data[0][0][6];
+            this.S50 = this.ChinaWindData.Data[0][0][7];
+            this.S100 = this.ChinaWindData.Data[0][0][8];
+            this.Partition = this.ChinaWindData.Data[0][0][9];
             this.Height = "5";
         }
     }

@@ -61,18 +61,18 @@ namespace obsaNex
                 {
                     // The indexes used below must all exist, up to 16.
                     var text = city.Record;
-                    var jlist = Compute.RecallMessage(text);
-                    Wind.M.ProvinceName = jlist[1].ToString();
-                    Wind.M.CityName = jlist[2].ToString();
-                    Wind.M.Partition = jlist[10].ToString();
-                    Wind.M.W10 = jlist[11].ToString();
-                    Wind.M.W50 = jlist[12].ToString();
-                    Wind.M.W100 = jlist[13].ToString();
-                    Wind.M.S10 = jlist[14].ToString();
-                    Wind.M.S50 = jlist[15].ToString();
-                    Wind.M.S100 = jlist[16].ToString();
-                    Wind.M.Tmin = jlist[4].ToString();
-                    Wind.M.Tmax = jlist[5].ToString();
+                    var fields = Compute.RecallMessage(text);
+                    Wind.M.ProvinceName = fields[1];
+                    Wind.M.CityName = fields[2];
+                    Wind.M.Partition = fields[10];
+                    Wind.M.W10 = fields[11];
+                    Wind.M.W50 = fields[12];
+                    Wind.M.W100 = fields[13];
+                    Wind.M.S10 = fields[14];
+                    Wind.M.S50 = fields[15];
+                    Wind.M.S100 = fields[16];
+                    Wind.M.Tmin = fields[4];
+                    Wind.M.Tmax = fields[5];
                     // R = (Height/10)/3, clamped to [1, 1.5]. Example: Height 60 gives 2, which is
                     // capped at 1.5. Any height of 30 or below gives 1. A height that is not a number
                     // leaves R, WR and SR as they are.
