@@ -14,8 +14,8 @@ namespace obsaNex
             if (data == null || data.Data == null || data.Data.Length == 0)
                 yield break;
 
-            // 遍历省份（PS_num 是数组长度）
-            for (int p = 0; p < data.PS_num && p < data.Data.Length; p++)
+            // 遍历省份（ProvinceCount 是数组长度）
+            for (int p = 0; p < data.ProvinceCount && p < data.Data.Length; p++)
             {
                 // A null province row is skipped, so its cities are never yielded. City c comes
                 // from ProvinceNames[p][c + 1] because element 0 of each name row holds the

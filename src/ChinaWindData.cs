@@ -17,7 +17,7 @@ namespace obsaNex {
     /// <summary>
     /// 省份数
     /// </summary>
-    public int PS_num { get; set; }
+    public int ProvinceCount { get; set; }
     /// <summary>
     /// 每省一行：省名，然后各城市名
     /// </summary>
@@ -40,7 +40,7 @@ namespace obsaNex {
         },
         new[] { new[] { "2.8", "0.40", "0.55", "0.60", "-4", "36", "0.10", "0.20", "0.25", "III" } },
       };
-      PS_num = Data.Length;
+      ProvinceCount = Data.Length;
       ProvinceWinds = new ObservableCollection<ProvinceWind>(ProvinceNames.Select(n => new ProvinceWind { ProvinceName = n[0], Cities = new ObservableCollection<CityWind>() }));
       foreach(var (p, c, province, city) in CitiesEnumerator(this)) {
         string[] row = Data[p][c];

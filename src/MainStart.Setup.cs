@@ -50,10 +50,9 @@ namespace obsaNex
 			var xmlSerializer = new XmlSerializer(typeof(MainModel));
 			UserPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\eLoad\\eLoad.set";
 			SetupPath = Path.GetTempPath() + "eLoad\\eLoad.set";
-			var flag = !System.IO.File.Exists(UserPath);
 			// A missing settings file is not an error: a fresh MainModel is used without a
 			// message.
-			if (flag)
+			if (!System.IO.File.Exists(UserPath))
 			{
 				MainWindow.Model = new MainModel();
 			}

@@ -49,7 +49,7 @@ namespace obsaNex
 		/// <summary>
 		/// Calls base.Close directly, skipping the isOpen reset and the fade in Close.
 		/// </summary>
-		private void MyCancelButton_MouseLeftButtonUp(object sender, System.Windows.RoutedEventArgs rea)
+		private void MyCancelButton_Click(object sender, System.Windows.RoutedEventArgs rea)
 		{
 			try
 			{
@@ -63,12 +63,12 @@ namespace obsaNex
 		/// <summary>
 		/// Terrain-factor data is read again each time its tab is selected.
 		/// </summary>
-		private void Tabitem5_Selected(object sender, System.Windows.RoutedEventArgs e)
+		private void TerrainFactorTab_Selected(object sender, System.Windows.RoutedEventArgs e)
 		{
 			Model.MTerrainFactor.Read();
 		}
 
-		private void TabItem6_Selected(object sender, System.Windows.RoutedEventArgs e)
+		private void SeismicCoefficientTab_Selected(object sender, System.Windows.RoutedEventArgs e)
 		{
 			Model.MSeismicCoefficient.Read();
 		}
